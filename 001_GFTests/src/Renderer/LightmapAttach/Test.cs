@@ -1,0 +1,17 @@
+using BRIRETO.Rendering;
+using UnityEngine;
+
+namespace GFTests.Renderer.LightmapAttach
+{
+    public partial class Test : MonoBehaviour
+    {
+        protected void Start()
+        {
+            var value = GameObject.Instantiate(Prefab);
+            LightmapSettingData.Attach();
+            IndexRenderersData.Attach(value);
+            // Combine runs last, so renderers already carry their lightmap data when merged.
+            if (StaticBatching) StaticBatchingUtility.Combine(value);
+        }
+    }
+}

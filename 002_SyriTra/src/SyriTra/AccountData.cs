@@ -1,0 +1,10 @@
+namespace SyriTra
+{
+    /// <summary>
+    /// Account record with only the shared Id.
+    /// </summary>
+    public class AccountData : DataBase
+    {
+        
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace SyriTra
+{
+    /// <summary>
+    /// Form with no logic of its own.
+    /// </summary>
+    public class UITaskForm : GF.UI.UIFormBase
+    {
+    }
+}

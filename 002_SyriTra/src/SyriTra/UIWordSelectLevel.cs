@@ -1,0 +1,204 @@
+using Framework;
+using GF;
+using GF.Core;
+using GF.UI;
+using GFScripts.WordGame;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace SyriTra
+{
+    /// <summary>
+    /// Level picker for one level group. Items before the current index are finished, the current
+    /// one carries the flag, and later ones are locked with no click handler.
+    /// </summary>
+    public class UIWordSelectLevel : UIFormBase
+    {
+        private Button _nextButton;
+        private Button _lastButton;
+        private Button _backButton;
+        
+        private Text _hpText;
+        private Text _descText;
+        private Text _titleName;
+        private GridLayoutGroup _content;
+
+        private SelectLevelData _currentGroupData;
+        
+        protected override void OnInitFormData(object userData)
+        {
+            var manifest = GetComponent<Manifest>();
+            _nextButton = manifest.GetItem<Button>("NextButton");
+            _lastButton = manifest.GetItem<Button>("LastButton");
+            _backButton = manifest.GetItem<Button>("BackButton");
+            _hpText = manifest.GetItem<Text>("HpText");
+            _descText = manifest.GetItem<Text>("DescText");
+            _titleName = manifest.GetItem<Text>("TitleName");
+            _content = manifest.GetItem<GridLayoutGroup>("Content");
+            _backButton.onClick.AddListener(BackMainHandler);
+            _lastButton.onClick.AddListener(LastLevelGroup);
+            _nextButton.onClick.AddListener(NextLevelGroup);
+            
+        }
+        
+
+        protected override void OnOpenForm(object userData)
+        {
+            // UpdateList must run first, since it refreshes _currentGroupData, which the title and
+            // description read.
+            UpdateList();
+            _titleName.GetComponent<Text>().text = _currentGroupData.LevelGroupCfg.Name;
+            _descText.GetComponent<Text>().text =_currentGroupData.LevelGroupCfg.Desc;
+            if (GameEntry.SelectLevelManage.CheckIsHasNext())
+            {
+                _nextButton.gameObject.SetActive(true);
+            }
+            else
+            {
+                _nextButton.gameObject.SetActive(false);
+            }
+
+            if (GameEntry.SelectLevelManage.CheckIsHasLast())
+            {
+                _lastButton.gameObject.SetActive(true);
+            }
+            else
+            {
+                _lastButton.gameObject.SetActive(false);
+            }
+        }
+
+        private void UpdateList()
+        {
+            var num = _content.transform.childCount;
+            if ( num > 0)
+            {
+                // Children are destroyed from last to first so removing one does not shift the
+                // indexes still to visit.
+                for (int i = num - 1; i >= 0; i--)
+                {
+                    // Destroy takes effect at the end of the frame, so old items still count as
+                    // children until then.
+                    Destroy(_content.transform.GetChild(i).gameObject);
+                }
+            }
+            _currentGroupData =  GameEntry.SelectLevelManage.CurrentLevelGroupData;
+
+
+            for(int i = 0; i < _currentGroupData.LevelIds.Length;i++)
+            {
+                // The loop variable is copied so each load callback keeps its own index instead of
+                // the final loop value.
+                var index = i;
+                // Items load asynchronously, so their sibling order can follow load completion
+                // rather than index.
+                GameEntry.ObjectPoolHelper.LoadAssetTrans(PoolGrade.Cache,"UI/UIPrefab/FormChinese/UI_WordSelectLevelItem",transform1=>
+                {
+                    AddItem(transform1,index);
+                });
+            }
+            
+        }
+
+        private void AddItem(Transform transform1,int index)
+        {
+            transform1.gameObject.SetActive(true);
+            // The item is reparented, then its local position and scale are reset so the grid
+            // places it at unit size.
+            transform1.SetParent(_content.transform);
+            transform1.localPosition = Vector3.zero;
+            transform1.localScale = Vector3.one;
+
+            var img = transform1.Find("UnlockImg");
+            var img2 =transform1.Find("LockImg");
+
+            var name = transform1.Find("LevelName");
+            var content = transform1.Find("LevelText");
+
+            name.GetComponent<Text>().text = _currentGroupData.GetLevelName(index);
+            content.GetComponent<Text>().text = _currentGroupData.GetLevelNumberText(index);
+
+
+            var flag = transform1.Find("flag");
+
+            if (index < _currentGroupData.CurrentLevelIndex)
+            {
+                img.gameObject.SetActive(false);
+                img2.gameObject.SetActive(true);
+                flag.gameObject.SetActive(false);
+                content.GetComponent<Text>().color = new Color(102 / 255.0f, 100 / 255.0f, 97 / 255.0f);
+                name.GetComponent<Text>().color = new Color(80 / 255.0f, 113 / 255.0f, 70 / 255.0f);
+                // Click handlers are added, never removed, so a pooled item reused here would gain
+                // an extra handler on each use.
+                transform1.GetComponent<Button>().onClick.AddListener(
+                    () => StartLevelHandler(_currentGroupData.GetLevelIdWithIndex(index),index)
+                    );
+                
+                
+            }
+            else if (index == _currentGroupData.CurrentLevelIndex)
+            {
+                img.gameObject.SetActive(false);
+                img2.gameObject.SetActive(true);
+                flag.gameObject.SetActive(true);
+                content.GetComponent<Text>().color = new Color(102 / 255.0f, 100 / 255.0f, 97 / 255.0f);
+                name.GetComponent<Text>().color =  new Color (198 / 255.0f, 108 / 255.0f, 83 / 255.0f);
+                transform1.GetComponent<Button>().onClick.AddListener(
+                    () => StartLevelHandler(_currentGroupData.GetLevelIdWithIndex(index),index)
+                );
+            
+            }
+            else
+            {
+                // Locked items get no listener, so clicking them does nothing.
+                img.gameObject.SetActive(true);
+                img2.gameObject.SetActive(false);
+                flag.gameObject.SetActive(false);
+                content.GetComponent<Text>().color = new Color(120 / 255.0f, 118 / 255.0f, 113 / 255.0f);
+                name.GetComponent<Text>().color =  new Color (120 / 255.0f, 118 / 255.0f, 113 / 255.0f);
+
+            }
+
+        }
+
+        private void RemoveItem(Transform transform1)
+        {
+            GameEntry.GameObjectPool.DeSpawn(PoolGrade.Cache, transform1);
+        }
+
+        private void StartLevelHandler(int id,int index)
+        {
+            GameEntry.Fight.SetLevelData(id);
+            // Setting the index here means the picker marks this level as current the next time it
+            // is built.
+            _currentGroupData.CurrentLevelIndex = index;
+            Close();
+        }
+
+        private void NextLevelGroup()
+        {
+            GameEntry.SelectLevelManage.ChangeLevelGroup(1);
+            // OnOpenForm is called again directly to rebuild the list and refresh the buttons for
+            // the new group.
+            OnOpenForm(null);
+        }
+
+        private void LastLevelGroup()
+        {
+            GameEntry.SelectLevelManage.ChangeLevelGroup(-1);
+            OnOpenForm(null);
+        }
+
+        private void  BackMainHandler()
+        {
+            GameEntry.AudioMgr.BtnClickSound();
+            GameEntry.UI.OpenUIForm((int) UIFormId.UIWordMain);
+            Close();
+        }
+
+        protected override void OnCloseForm()
+        {
+        }
+
+    }
+}
