@@ -1,0 +1,183 @@
+// Stand-in for the Unity engine (UnityEngine): cameras, renderers, colliders, canvases and audio. Nothing is drawn or
+// played: each keeps the state the scripts set and read, and cameras do the viewport and world conversions.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Camera : Behaviour
+    {
+        [SerializeField] bool m_Orthographic = true;
+        [SerializeField] float m_OrthographicSize = 5, m_FieldOfView = 60, m_NearClipPlane = 0.3f, m_FarClipPlane = 1000, m_Depth;
+        public bool orthographic { get => m_Orthographic; set => m_Orthographic = value; }
+        public float orthographicSize { get => m_OrthographicSize; set => m_OrthographicSize = value; }
+        public float fieldOfView { get => m_FieldOfView; set => m_FieldOfView = value; }
+        public float nearClipPlane { get => m_NearClipPlane; set => m_NearClipPlane = value; }
+        public float farClipPlane { get => m_FarClipPlane; set => m_FarClipPlane = value; }
+        public float depth { get => m_Depth; set => m_Depth = value; }
+        public int cullingMask { get; set; } = -1;
+        public float aspect => (float)Screen.width / Screen.height;
+        public int pixelWidth => Screen.width;
+        public int pixelHeight => Screen.height;
+
+        public static Camera[] allCameras
+        {
+            get
+            {
+                var list = new List<Camera>();
+                foreach (var go in Engine.AllSceneObjects())
+                    foreach (var c in go.GetComponents<Camera>()) if (c.isActiveAndEnabled) list.Add(c);
+                return list.ToArray();
+            }
+        }
+        public static int allCamerasCount => allCameras.Length;
+        public static Camera main => Array.Find(allCameras, c => c.CompareTag("MainCamera"));
+
+        float HalfHeight(float distance) => m_Orthographic ? m_OrthographicSize : distance * Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
+        public Vector3 ViewportToWorldPoint(Vector3 v)
+        {
+            float hh = HalfHeight(v.z), hw = hh * aspect;
+            var local = new Vector3((v.x - 0.5f) * 2 * hw, (v.y - 0.5f) * 2 * hh, v.z);
+            return transform.position + transform.rotation * local;
+        }
+        public Vector3 WorldToViewportPoint(Vector3 w)
+        {
+            var local = Quaternion.Inverse(transform.rotation) * (w - transform.position);
+            float hh = HalfHeight(local.z), hw = hh * aspect;
+            return new Vector3(local.x / (2 * hw) + 0.5f, local.y / (2 * hh) + 0.5f, local.z);
+        }
+        public Vector3 ViewportToScreenPoint(Vector3 v) => new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
+        public Vector3 ScreenToViewportPoint(Vector3 s) => new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z);
+        public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(ScreenToViewportPoint(s));
+        public Vector3 WorldToScreenPoint(Vector3 w) => ViewportToScreenPoint(WorldToViewportPoint(w));
+    }
+
+    public class Renderer : Component
+    {
+        [SerializeField] bool m_Enabled = true;
+        [SerializeField] int m_SortingLayerID, m_SortingOrder;
+        [SerializeField] int m_LightmapIndex = -1;
+        [SerializeField] Vector4 m_LightmapScaleOffset = new Vector4(1, 1, 0, 0);
+        [SerializeField] Material[] m_Materials = new Material[0];
+        public bool enabled { get => m_Enabled; set => m_Enabled = value; }
+        public bool isVisible => m_Enabled && gameObject.activeInHierarchy;
+        public int sortingLayerID { get => m_SortingLayerID; set => m_SortingLayerID = value; }
+        public string sortingLayerName { get => SortingLayer.IDToName(m_SortingLayerID); set => m_SortingLayerID = SortingLayer.NameToID(value); }
+        public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
+        public int lightmapIndex { get => m_LightmapIndex; set => m_LightmapIndex = value; }
+        public Vector4 lightmapScaleOffset { get => m_LightmapScaleOffset; set => m_LightmapScaleOffset = value; }
+        public bool isPartOfStaticBatch { get; internal set; }
+        public Material sharedMaterial { get => m_Materials.Length > 0 ? m_Materials[0] : null; set => m_Materials = new[] { value }; }
+        public Material material
+        {
+            get
+            {
+                if (m_Materials.Length == 0) m_Materials = new[] { new Material() { name = "Default" } };
+                return m_Materials[0];
+            }
+            set => m_Materials = new[] { value };
+        }
+        public Material[] sharedMaterials { get => m_Materials; set => m_Materials = value; }
+        public Material[] materials { get => m_Materials; set => m_Materials = value; }
+    }
+    public class MeshRenderer : Renderer { }
+    public class MeshFilter : Component { public Mesh sharedMesh { get; set; } public Mesh mesh { get; set; } }
+    public enum SpriteDrawMode { Simple, Sliced, Tiled }
+    public class SpriteRenderer : Renderer
+    {
+        [SerializeField] Sprite m_Sprite;
+        [SerializeField] Color m_Color = Color.white;
+        [SerializeField] Vector2 m_Size = Vector2.one;
+        [SerializeField] SpriteDrawMode m_DrawMode;
+        public Sprite sprite { get => m_Sprite; set => m_Sprite = value; }
+        public Color color { get => m_Color; set => m_Color = value; }
+        public Vector2 size { get => m_Size; set => m_Size = value; }
+        public SpriteDrawMode drawMode { get => m_DrawMode; set => m_DrawMode = value; }
+        public bool flipX { get; set; }
+        public bool flipY { get; set; }
+    }
+
+    public struct SortingLayer
+    {
+        static readonly List<string> s_Names = new List<string> { "Default" };
+        public static int NameToID(string name)
+        {
+            var i = s_Names.IndexOf(name);
+            if (i < 0) { s_Names.Add(name); i = s_Names.Count - 1; }
+            return i;
+        }
+        public static string IDToName(int id) => id >= 0 && id < s_Names.Count ? s_Names[id] : "";
+    }
+
+    public class Collider2D : Behaviour { }
+    public class BoxCollider2D : Collider2D { public Vector2 size { get; set; } = Vector2.one; }
+    public class PolygonCollider2D : Collider2D
+    {
+        [SerializeField] Vector2[] m_Points = new Vector2[0];
+        public Vector2[] points { get => m_Points; set => m_Points = value; }
+        public int pathCount => 1;
+        public Vector2[] GetPath(int index) => m_Points;
+        public void SetPath(int index, Vector2[] pts) => m_Points = pts;
+    }
+
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public sealed class Canvas : Behaviour
+    {
+        [SerializeField] int m_SortingOrder;
+        [SerializeField] bool m_OverrideSorting;
+        public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
+        public bool overrideSorting { get => m_OverrideSorting; set => m_OverrideSorting = value; }
+        public int sortingLayerID { get; set; }
+        public RenderMode renderMode { get; set; } = RenderMode.ScreenSpaceCamera;
+        public Camera worldCamera { get; set; }
+    }
+    public sealed class CanvasGroup : Behaviour
+    {
+        [SerializeField] float m_Alpha = 1;
+        [SerializeField] bool m_Interactable = true, m_BlocksRaycasts = true;
+        public float alpha { get => m_Alpha; set => m_Alpha = Mathf.Clamp01(value); }
+        public bool interactable { get => m_Interactable; set => m_Interactable = value; }
+        public bool blocksRaycasts { get => m_BlocksRaycasts; set => m_BlocksRaycasts = value; }
+        public bool ignoreParentGroups { get; set; }
+    }
+
+    /// <summary>Plays nothing: it records the clip and whether it is playing (a one-shot lasts its clip's length).</summary>
+    public sealed class AudioSource : Behaviour
+    {
+        [SerializeField] AudioClip m_Clip;
+        [SerializeField] bool m_Loop, m_Mute, m_PlayOnAwake = true;
+        [SerializeField] float m_Volume = 1, m_Pitch = 1;
+        double m_StartTime = double.NegativeInfinity;
+        bool m_Playing;
+        public AudioClip clip { get => m_Clip; set => m_Clip = value; }
+        public bool loop { get => m_Loop; set => m_Loop = value; }
+        public bool mute { get => m_Mute; set => m_Mute = value; }
+        public bool playOnAwake { get => m_PlayOnAwake; set => m_PlayOnAwake = value; }
+        public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
+        public float pitch { get => m_Pitch; set => m_Pitch = value; }
+        public float time => m_Playing ? (float)(Time.s_Time - m_StartTime) : 0;
+        public bool isPlaying => m_Playing && m_Clip != null && (m_Loop || Time.s_Time - m_StartTime < m_Clip.length);
+        public void Play() { m_Playing = true; m_StartTime = Time.s_Time; }
+        public void Stop() { m_Playing = false; }
+        public void Pause() { m_Playing = false; }
+        public void PlayOneShot(AudioClip c, float volumeScale = 1) { }
+    }
+
+    public sealed class LightmapData
+    {
+        public Texture2D lightmapColor { get; set; }
+        public Texture2D lightmapDir { get; set; }
+    }
+    public static class LightmapSettings
+    {
+        public static LightmapData[] lightmaps { get; set; } = new LightmapData[0];
+    }
+    public static class StaticBatchingUtility
+    {
+        /// <summary>Marks every renderer under the root as part of one static batch.</summary>
+        public static void Combine(GameObject staticBatchRoot)
+        {
+            foreach (var r in staticBatchRoot.GetComponentsInChildren<Renderer>(true)) r.isPartOfStaticBatch = true;
+        }
+    }
+}
