@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): assets read from the output's Assets/ folder. Resources.Load reads
 // Assets/Resources/<path>.*; an AssetBundle named "a/b" is the folder Assets/A/B. Prefabs are JSON views (see
-// PrefabLoader); .bytes/.txt/.lua files are TextAssets; images, sounds and materials are not shipped and load as
+// PrefabLoader), and so are ScriptableObject assets (.asset); .bytes/.txt/.lua files are TextAssets; images, sounds and materials are not shipped and load as
 // blank placeholders named after their path.
 using System;
 using System.Collections.Generic;
@@ -168,6 +168,7 @@ namespace UnityEngine
                 if (type == typeof(Object) || type == typeof(GameObject)) return go;
                 return typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : null;
             }
+            if (ext == ".asset") return PrefabLoader.LoadAsset(file, type);
             if (s_TextExtensions.Contains(ext))
                 return type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset(File.ReadAllBytes(file), name) : null;
             if (type == typeof(Object)) return Placeholder(ext == ".shader" ? typeof(Shader) : typeof(Texture2D), name);

@@ -181,3 +181,26 @@ namespace UnityEngine
         }
     }
 }
+
+namespace UnityEngine
+{
+    public static class RectTransformUtility
+    {
+        /// <summary>The screen point on the rectangle's plane (a camera-less canvas maps screen to world 1:1).</summary>
+        public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
+        {
+            if (cam == null) { worldPoint = new Vector3(screenPoint.x, screenPoint.y, rect != null ? rect.position.z : 0); return true; }
+            var depth = rect != null ? Vector3.Dot(rect.position - cam.transform.position, cam.transform.forward) : 0;
+            worldPoint = cam.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, depth));
+            return true;
+        }
+        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
+        {
+            ScreenPointToWorldPointInRectangle(rect, screenPoint, cam, out var w);
+            localPoint = rect.InverseTransformPoint(w);
+            return true;
+        }
+        public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint) =>
+            cam == null ? (Vector2)worldPoint : (Vector2)cam.WorldToScreenPoint(worldPoint);
+    }
+}
