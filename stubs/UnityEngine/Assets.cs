@@ -106,7 +106,8 @@ namespace UnityEngine
         internal static bool IsPlaceholderType(Type t) =>
             typeof(Sprite).IsAssignableFrom(t) || typeof(Texture).IsAssignableFrom(t) || typeof(AudioClip).IsAssignableFrom(t) ||
             typeof(Material).IsAssignableFrom(t) || typeof(Shader).IsAssignableFrom(t) || typeof(Font).IsAssignableFrom(t) ||
-            typeof(Mesh).IsAssignableFrom(t) || typeof(RuntimeAnimatorController).IsAssignableFrom(t);
+            typeof(Mesh).IsAssignableFrom(t) || typeof(RuntimeAnimatorController).IsAssignableFrom(t) ||
+            typeof(AnimationClip).IsAssignableFrom(t);
 
         internal static string FindDirectory(string root, string relative)
         {

@@ -114,6 +114,39 @@ namespace UnityEngine
     }
 
     [Serializable]
+    public struct Vector3Int
+    {
+        public int x, y, z;
+        public Vector3Int(int x, int y, int z) { this.x = x; this.y = y; this.z = z; }
+        public override string ToString() => $"({x}, {y}, {z})";
+    }
+
+    /// <summary>A 4x4 transform matrix (column-major fields, as Unity's); tiles keep one.</summary>
+    [Serializable]
+    public struct Matrix4x4
+    {
+        public float m00, m10, m20, m30, m01, m11, m21, m31, m02, m12, m22, m32, m03, m13, m23, m33;
+        public static Matrix4x4 identity => new Matrix4x4 { m00 = 1, m11 = 1, m22 = 1, m33 = 1 };
+    }
+
+    /// <summary>A curve asset a behaviour-tree shared variable can hold; nothing evaluates it.</summary>
+    [Serializable]
+    public class AnimationCurve
+    {
+        [SerializeField] Keyframe[] m_Keys = new Keyframe[0];
+        public AnimationCurve() { }
+        public AnimationCurve(params Keyframe[] keys) { this.keys = keys; }
+        public Keyframe[] keys { get => (Keyframe[])m_Keys.Clone(); set => m_Keys = value != null ? (Keyframe[])value.Clone() : new Keyframe[0]; }
+        public int length => m_Keys.Length;
+    }
+    [Serializable]
+    public struct Keyframe
+    {
+        public float time, value;
+        public Keyframe(float time, float value) { this.time = time; this.value = value; }
+    }
+
+    [Serializable]
     public struct Quaternion : IEquatable<Quaternion>
     {
         public float x, y, z, w;

@@ -62,7 +62,7 @@ namespace UnityEngine
             if (relativeTo == Space.Self) m_LocalRotation = m_LocalRotation * q;
             else rotation = q * rotation;
         }
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+        public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => Rotate(new Vector3(x, y, z), relativeTo);
         public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; rotation = r; }
 
         public void SetParent(Transform p) => SetParent(p, true);

@@ -1,0 +1,33 @@
+// Stand-in for the in-house Framework namespace: Manifest (named lookup of a view's objects) and Framework.Timer.
+using UnityEngine;
+
+namespace Framework
+{
+    /// <summary>Sits on a view's root; GetItem finds an object of the view by name.</summary>
+    public class Manifest : MonoBehaviour
+    {
+        /// <summary>The first object of that name in the view (depth first, inactive ones too): the GameObject itself
+        /// when T is GameObject, else its component T.</summary>
+        public T GetItem<T>(string name)
+        {
+            var t = GF.Unity.TransformSearch.FindDeep(transform, name);
+            if (t == null) { Debug.LogError($"Manifest of '{gameObject.name}' has no item '{name}'."); return default; }
+            if (typeof(T) == typeof(GameObject)) return (T)(object)t.gameObject;
+            var c = t.GetComponent<T>();
+            if (c == null) Debug.LogError($"Manifest item '{name}' of '{gameObject.name}' has no {typeof(T).Name}.");
+            return c;
+        }
+    }
+}
+
+namespace Framework.Timer
+{
+    /// <summary>A countdown the owner advances by hand.</summary>
+    public sealed class Countdown
+    {
+        public float Remaining { get; private set; }
+        public Countdown(float seconds) { Remaining = seconds; }
+        /// <summary>Advances by deltaTime; true once the time is up.</summary>
+        public bool Tick(float deltaTime) { Remaining -= deltaTime; return Remaining <= 0; }
+    }
+}

@@ -1,0 +1,40 @@
+// Stand-in for the tracking SDK's Tracking singleton (global namespace): sends nothing anywhere; it records what
+// the game gives it (app key, channel, logins, ad clicks and ad shows) for tests to read. The device id is generated
+// from the machine and user names, so it is the same on every run. Engine.Reset starts a fresh record.
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
+using UnityEngine;
+
+public class Tracking
+{
+    public static Tracking Instance { get; private set; } = new Tracking();
+    static Tracking() { Engine.Resetting += () => Instance = new Tracking(); }
+
+    readonly List<string> m_Logins = new List<string>();
+    readonly List<(string adPlatform, string adId)> m_AdClicks = new List<(string, string)>();
+    readonly List<(string adPlatform, string adId, bool success)> m_AdShows = new List<(string, string, bool)>();
+
+    public bool Initialized { get; private set; }
+    public string AppKey { get; private set; }
+    public string ChannelId { get; private set; }
+    public IReadOnlyList<string> Logins => m_Logins;
+    public IReadOnlyList<(string adPlatform, string adId)> AdClicks => m_AdClicks;
+    public IReadOnlyList<(string adPlatform, string adId, bool success)> AdShows => m_AdShows;
+
+    public void init(string appKey, string channelId)
+    {
+        AppKey = appKey; ChannelId = channelId; Initialized = true;
+    }
+
+    public string getDeviceId()
+    {
+        var hash = SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName));
+        return Convert.ToHexString(hash, 0, 16).ToLowerInvariant();
+    }
+
+    public void login(string accountId) => m_Logins.Add(accountId);
+    public void setTrackAdClick(string adPlatform, string adId) => m_AdClicks.Add((adPlatform, adId));
+    public void setTrackAdShow(string adPlatform, string adId, bool success) => m_AdShows.Add((adPlatform, adId, success));
+}
