@@ -71,7 +71,7 @@ public class BulletsDBModel : DataTableDBModelBase<BulletsDBModel, BulletsEntity
         // Sent only after every row is stored, so listeners that read the table on this event see
         // it complete; the user data carries the table name so listeners can tell which table
         // finished.
-        SyriTra.GameEntry.Event.SendMajorAsync((int)GameEventId.LoadDataTableCompleteEvent, GameEntry.Event.GetUserData<GF.Core.Event.EventLoadDataTableUserData>().SetDataTableName(DataTableName), GF.Core.Event.UpdateMethod.ManualTrigger);
+        SyriTra.GameEntry.Event.SendMajorAsync(GameConstant.EventID.OnLoadOneDataTableComplete, GameEntry.Event.GetUserData<GF.Core.Event.EventLoadDataTableUserData>().SetDataTableName(DataTableName), GF.Core.Event.UpdateMethod.ManualTrigger);
     }
 
     /// <summary>

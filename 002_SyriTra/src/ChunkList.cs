@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Component;
-using Config;
-using Constants;
 using Data.PB;
-using Frame;
-using Frame.Log;
 using GF;
 using GF.Core.Event;
 using SyriTra;

@@ -64,7 +64,7 @@ public class EnemyDBModel : DataTableDBModelBase<EnemyDBModel, EnemyEntity>
         }
 
         // 刷新游戏数据表事件
-        GameEntry.Event.SendMajorAsync((int)GameEvent.LoadDataTableSuccess,
+        GameEntry.Event.SendMajorAsync(GameConstant.EventID.OnLoadOneDataTableComplete,
             GameEntry.Event.GetUserData<GF.Core.Event.EventLoadDataTableUserData>().SetDataTableName(DataTableName),
             GF.Core.Event.UpdateMethod.WaitUpdate);
     }

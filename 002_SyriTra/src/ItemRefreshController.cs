@@ -2,7 +2,6 @@ using GF.Core;
 using GF.Core.Event;
 using GF.Utility;
 using SyriTra;
-using ProtoMessage;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -24,7 +23,7 @@ public class ItemRefreshController
     {
         mapWithItemList.Clear();
         // Release removes both listeners; pair every Init with a Release.
-        GameEntry.Event.AddListenner(EventID.TaskComplete, OnTaskComplete);
+        GameEntry.Event.AddListenner((int)GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, OnTaskComplete);
         GameEntry.Event.AddListenner(EventID.AddWordItem, OnAddWordItemEvent);
     }
 
@@ -33,7 +32,7 @@ public class ItemRefreshController
     public void Release()
     {
         mapWithItemList.Clear();
-        GameEntry.Event.RemoveListenner(EventID.TaskComplete, OnTaskComplete);
+        GameEntry.Event.RemoveListenner((int)GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, OnTaskComplete);
         GameEntry.Event.RemoveListenner(EventID.AddWordItem, OnAddWordItemEvent);
     }
 
@@ -179,12 +178,6 @@ public class ItemRefreshController
         return null;
     }
 
-
-    private enum DropItemType
-    {
-        DropToBackPack = 1,//掉落到背包
-        DropToMap = 2,//掉落到地图
-    }
 
 }
 

@@ -99,7 +99,7 @@ public class Npc : Entity
                               Pos = pos,
                               SpritePath = MyTemplate.NpcEmoji
                     };
-                    GameEntry.UI.OpenUIForm((int)GameResList.UI.UIForm_NpcBubbler, param);
-                    GameEntry.UI.OpenUIForm((int)GameResList.UI.UIForm_PlayDialoguePageForm, this);
+                    GameEntry.UI.OpenUIForm((int)UIFormId.UINpcBubbler, param);
+                    GameEntry.UI.OpenUIForm((int)UIFormId.UIWordDialogue, this);
           }
 }

@@ -1,5 +1,4 @@
 using Data.PB;
-using Data.PB.LevelGrid;
 using GF.Common.Data;
 using GF.Timer;
 using SyriTra;

@@ -31,10 +31,10 @@ public class PropDataMgr : IDisposable
     {
         // Handlers are registered here and removed in Dispose. The same four pairs must stay in
         // step, or a disposed manager keeps receiving events.
-        GameEntry.Event.AddListenner(EventId.PickUpProp, PickUpProp);
+        GameEntry.Event.AddListenner(EventID.AddWordItem, PickUpProp);
         GameEntry.Event.AddListenner(EventId.UsePropByTask, UsePropByTask);
         GameEntry.Event.AddListenner(EventId.DropPropt, DropProp);
-        GameEntry.Event.AddListenner(EventId.PropUseByBackPack, PropUseByBackPack);
+        GameEntry.Event.AddListenner(EventId.UseProp, PropUseByBackPack);
         propDic = new Dictionary<int, int>();
         ItemList = new List<PropItemData>();
         propQuality = new Dictionary<int, int>();
@@ -364,10 +364,10 @@ public class PropDataMgr : IDisposable
     //Dispose 方法会在这个类或对象从内存中清除的时候，被调用。
     public void Dispose()
     {
-        GameEntry.Event.RemoveListenner(EventId.PickUpProp, PickUpProp);
+        GameEntry.Event.RemoveListenner(EventID.AddWordItem, PickUpProp);
         GameEntry.Event.RemoveListenner(EventId.UsePropByTask, UsePropByTask);
         GameEntry.Event.RemoveListenner(EventId.DropPropt, DropProp);
-        GameEntry.Event.RemoveListenner(EventId.PropUseByBackPack, PropUseByBackPack);
+        GameEntry.Event.RemoveListenner(EventId.UseProp, PropUseByBackPack);
         propDic.Clear();
         ItemList.Clear();
         propQuality.Clear();

@@ -1,5 +1,4 @@
 using Data.PB;
-using Data.PB.LevelGrid;
 using DG.Tweening;
 using GF.Common.Data;
 using GF.Core.Event;

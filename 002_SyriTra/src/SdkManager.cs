@@ -47,7 +47,7 @@ public class SdkManager
     void onLogout(int eventID, bool isImmediately, GF.Core.Event.IUserData userData)
     {
         _login = false;
-        GameEntry.UI.OpenUIForm(WordUIEnum.UILoading, null);
+        GameEntry.UI.OpenUIForm(UIFormId.UILoading, null);
         // Going back to the generated id lets the next SetCustomUUID take effect again.
         UUID = _uuid;
     }
@@ -101,7 +101,7 @@ public class SdkManager
     public void SetCustomUUID(string value)
     {
         _login = true;
-        GameEntry.UI.CloseUIForm(WordUIEnum.UILoading);
+        GameEntry.UI.CloseUIForm(UIFormId.UILoading);
 
         if (UUID.StartsWith("UUID::"))
         {

@@ -13,9 +13,9 @@ public class ShowFightUI : FlowActionBase
             // Showing restores the context UI and opens three battle forms. Hiding only calls
             // HideUI and closes no forms.
             GameEntry.Context.GetContext<GameContext>().ShowUI();
-            GameEntry.UI.OpenUIForm(UIViewID.FightMain);
-            GameEntry.UI.OpenUIForm(UIViewID.FightSkillView);
-            GameEntry.UI.OpenUIForm(UIViewID.FightOperate);
+            GameEntry.UI.OpenUIForm(UIFormId.UIBackPack);
+            GameEntry.UI.OpenUIForm(UIFormId.UIFight);
+            GameEntry.UI.OpenUIForm(UIFormId.UIJoystick);
             return;
         }
 

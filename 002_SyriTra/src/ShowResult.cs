@@ -8,10 +8,10 @@ public class ShowResult : FlowActionBase
         base.OnStart();
         // Calls Fight.Success before opening the result form, then closes the four battle forms.
         GameEntry.Fight.Success();
-        GameEntry.UI.OpenUIForm(UIViewID.ResultForm);
-        GameEntry.UI.CloseUIForm(UIViewID.FightMain);
-        GameEntry.UI.CloseUIForm(UIViewID.FightPassive);
-        GameEntry.UI.CloseUIForm(UIViewID.FightSkillView);
-        GameEntry.UI.CloseUIForm(UIViewID.FightOperate);
+        GameEntry.UI.OpenUIForm(UIFormId.UIResultWin);
+        GameEntry.UI.CloseUIForm(UIFormId.UIBackPack);
+        GameEntry.UI.CloseUIForm(UIFormId.UIFight);
+        GameEntry.UI.CloseUIForm(UIFormId.UIFight);
+        GameEntry.UI.CloseUIForm(UIFormId.UIJoystick);
     }
 }

@@ -1,5 +1,4 @@
 using Data.PB;
-using GameWord;
 using GFScripts.WordGame;
 using SyriTra;
 using UnityEngine;
@@ -18,8 +17,8 @@ public class TaskRefreshController
 
     public void Init()
     {
-        GameEntry.Event.AddListenner((int)EventEnum.on_complete_task, OnTaskComplete);
-        GameEntry.Event.AddListenner((int)EventEnum.on_start_task, OnTaskStart);
+        GameEntry.Event.AddListenner((int)GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, OnTaskComplete);
+        GameEntry.Event.AddListenner((int)GameEventName.TASK_DESC_CHANGE_EVENT, OnTaskStart);
     }
 
     public void Release()
@@ -32,8 +31,8 @@ public class TaskRefreshController
         }
         DestPointObj = null;
 
-        GameEntry.Event.RemoveListenner((int)EventEnum.on_complete_task, OnTaskComplete);
-        GameEntry.Event.RemoveListenner((int)EventEnum.on_start_task, OnTaskStart);
+        GameEntry.Event.RemoveListenner((int)GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, OnTaskComplete);
+        GameEntry.Event.RemoveListenner((int)GameEventName.TASK_DESC_CHANGE_EVENT, OnTaskStart);
     }
 
     private void OnTaskStart(int eventID, bool isImmediately, GF.Core.Event.IUserData userData)

@@ -1,4 +1,3 @@
-using Data.PB.LevelGrid;
 using GF.Common.Data;
 using SyriTra;
 using UnityEngine;
@@ -50,16 +49,16 @@ public class TileBase : IObjectPoolItem
 
     private void InitState(Data.PB.LevelGrid.Types.WordType type)
     {
-        // Push and Hole cells start Empty so blocks can move through them; NPC and portal cells
-        // are Interactive, and every other word type blocks movement as Full.
+        // Pushable-word and item cells start Empty so words can be pushed and items picked up; NPC
+        // and portal cells are Interactive, and every other word type blocks movement as Full.
         switch (type)
         {
             case Data.PB.LevelGrid.Types.WordType.Npc:
             case Data.PB.LevelGrid.Types.WordType.Portal:
                 State = TileState.Interactive;
                 break;
-            case Data.PB.LevelGrid.Types.WordType.Push:
-            case Data.PB.LevelGrid.Types.WordType.Hole:
+            case Data.PB.LevelGrid.Types.WordType.OnlyCanPush:
+            case Data.PB.LevelGrid.Types.WordType.Item:
                 State = TileState.Empty;
                 break;
             default:

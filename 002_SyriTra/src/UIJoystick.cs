@@ -63,7 +63,7 @@ public class UIJoystick : GF.UI.UIFormBase
     private void StartMove()
     {
 
-        GameEntry.UI.CloseUIForm(WordUIEnum.UIAdvicePop);
+        GameEntry.UI.CloseUIForm(UIFormId.UIJoyTip);
 
         var player = GameEntry.Fight.Player;
 

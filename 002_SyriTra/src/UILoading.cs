@@ -21,8 +21,8 @@ public class UILoading : GF.UI.UIFormBase
         {
             GameEntry.AudioMgr.BtnClickSound();
             // It closes itself before the home form opens.
-            GameEntry.UI.CloseUIForm(WordUIEnum.UILoading); 
-            GameEntry.UI.OpenUIForm(WordUIEnum.UIHome); 
+            GameEntry.UI.CloseUIForm(UIFormId.UILoading); 
+            GameEntry.UI.OpenUIForm(UIFormId.UIWordMain); 
 
         });
     }

@@ -57,9 +57,9 @@ public class UIPause : UIFormBase
     {
         // The gameplay overlays are closed before the replay so they are not left open over the
         // restarted level.
-        GameEntry.UI.CloseUIForm(UIForms.WordVirtualJoyStick);
-        GameEntry.UI.CloseUIForm(UIForms.WordSkillPanel);
-        GameEntry.UI.CloseUIForm(UIForms.UIMapInfo);
+        GameEntry.UI.CloseUIForm(UIFormId.UIJoystick);
+        GameEntry.UI.CloseUIForm(UIFormId.UIFight);
+        GameEntry.UI.CloseUIForm(UIFormId.UIBackPack);
         GameEntry.AudioMgr.BtnClickSound();
         GameEntry.Fight.ReplayLevel();
         Close();
@@ -78,11 +78,11 @@ public class UIPause : UIFormBase
         // Here the pause form closes first and the main dialogue opens only after ExitLevel has
         // run.
         Close();
-        GameEntry.UI.CloseUIForm(UIForms.WordVirtualJoyStick);
-        GameEntry.UI.CloseUIForm(UIForms.WordSkillPanel);
-        GameEntry.UI.CloseUIForm(UIForms.UIMapInfo);
+        GameEntry.UI.CloseUIForm(UIFormId.UIJoystick);
+        GameEntry.UI.CloseUIForm(UIFormId.UIFight);
+        GameEntry.UI.CloseUIForm(UIFormId.UIBackPack);
         GameEntry.Fight.ExitLevel();
-        GameEntry.UI.OpenUIForm(UIForms.WordMainDialogue);
+        GameEntry.UI.OpenUIForm(UIFormId.UIWordMain);
     }
 
     void OnTip()

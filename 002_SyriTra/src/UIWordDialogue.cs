@@ -214,7 +214,7 @@ public class UIWordDialogue : UIFormBase
         GameEntry.Fight.Player.PlayerCanMove = true;
         if (myNpc != null)
         {
-            GameEntry.UI.CloseUIForm(UIForms.WordDialogue);
+            GameEntry.UI.CloseUIForm(UIFormId.UINpcBubbler);
         }
 
         Close();

@@ -44,9 +44,9 @@ public class UI_MapLoading : UIFormBase
 
     protected override void OnOpenForm(object userData)
     {
-        GameEntry.Event.AddListenner((int) GameEventEnum.ChunkBeginLoad, OnMapLoadStart);
-        GameEntry.Event.AddListenner((int) GameEventEnum.ChunkProcessive, OnMapLoading);
-        GameEntry.Event.AddListenner((int) GameEventEnum.MapChangeBegin, OnWordChangeMap);
+        GameEntry.Event.AddListenner((int) EventId.MapLoadingStart, OnMapLoadStart);
+        GameEntry.Event.AddListenner((int) EventId.MapLoadingChanged, OnMapLoading);
+        GameEntry.Event.AddListenner((int) EventID.WordChangeRequest, OnWordChangeMap);
 
         // Starts fully transparent; nothing changes until a map change starts the load.
         _group.alpha = 0;
@@ -78,8 +78,8 @@ public class UI_MapLoading : UIFormBase
         portalId = worldEvent.PortalId;
 
         GameEntry.AudioMgr.StopBackgroundMusic();
-        GameEntry.UI.CloseUIForm(UIForms.WordVirtualJoyStick);
-        GameEntry.UI.CloseUIForm(UIForms.UIMapInfo);
+        GameEntry.UI.CloseUIForm(UIFormId.UIJoystick);
+        GameEntry.UI.CloseUIForm(UIFormId.UIBackPack);
 
         lastChunk = GameEntry.ChunkList.CurrentChunk;
         // With no previous map to hide the screen goes straight to opaque instead of fading in.
@@ -175,14 +175,14 @@ public class UI_MapLoading : UIFormBase
     /// </summary>
     private void ChangeOver()
     {
-        GameEntry.UI.OpenUIForm(UIForms.WordVirtualJoyStick);
-        GameEntry.UI.OpenUIForm(UIForms.UIMapInfo);
+        GameEntry.UI.OpenUIForm(UIFormId.UIJoystick);
+        GameEntry.UI.OpenUIForm(UIFormId.UIBackPack);
     }
 
     protected override void OnCloseForm()
     {
-        GameEntry.Event.RemoveListenner((int) GameEventEnum.ChunkBeginLoad, OnMapLoadStart);
-        GameEntry.Event.RemoveListenner((int) GameEventEnum.ChunkProcessive, OnMapLoading);
-        GameEntry.Event.RemoveListenner((int) GameEventEnum.MapChangeBegin, OnWordChangeMap);
+        GameEntry.Event.RemoveListenner((int) EventId.MapLoadingStart, OnMapLoadStart);
+        GameEntry.Event.RemoveListenner((int) EventId.MapLoadingChanged, OnMapLoading);
+        GameEntry.Event.RemoveListenner((int) EventID.WordChangeRequest, OnWordChangeMap);
     }
 }

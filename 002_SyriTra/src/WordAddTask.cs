@@ -17,7 +17,7 @@ public class WordAddTask : ProcessBase
         base.OnEnter();
         // The listener is registered and taskId set before ResetTaskData, so a completion raised
         // during the reset still matches.
-        GameEntry.Event.AddListenner(EventID.TaskComplete, OnTaskComplete);
+        GameEntry.Event.AddListenner((int)GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, OnTaskComplete);
         isComplete = false;
         // EventId must be a numeric task id; int.Parse throws otherwise.
         taskId =int.Parse(LevelFlowData.EventId);
@@ -57,7 +57,7 @@ public class WordAddTask : ProcessBase
         isComplete = false;
         // -1 means no current task.
         taskId = -1;
-        GameEntry.Event.RemoveListenner(EventID.TaskComplete, OnTaskComplete);
+        GameEntry.Event.RemoveListenner((int)GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, OnTaskComplete);
         base.OnLeave();
     }
 

@@ -30,8 +30,8 @@ public static class WordItemEntityReflection {
     descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
         new pbr::FileDescriptor[] { },
         new pbr::GeneratedClrTypeInfo(null, new pbr::GeneratedClrTypeInfo[] {
-          new pbr::GeneratedClrTypeInfo(typeof(global::WordItemEntity), global::WordItemEntity.Parser, new[]{ "Id", "IconPath", "ItemType", "ItemName", "WordID", "ItemEff", "SuperpositionType", "SuperpositionUP", "UseNum", "DelayTime", "StartPos", "EndPos", "LevelID", "WordType" }, null, null, null),
-          new pbr::GeneratedClrTypeInfo(typeof(global::WordItemDB), global::WordItemDB.Parser, new[]{ "List" }, null, null, null)
+          new pbr::GeneratedClrTypeInfo(typeof(global::SyriTra.WordItemEntity), global::SyriTra.WordItemEntity.Parser, new[]{ "Id", "IconPath", "ItemType", "ItemName", "WordID", "ItemEff", "SuperpositionType", "SuperpositionUP", "UseNum", "DelayTime", "StartPos", "EndPos", "LevelID", "WordType" }, null, null, null),
+          new pbr::GeneratedClrTypeInfo(typeof(global::SyriTra.WordItemDB), global::SyriTra.WordItemDB.Parser, new[]{ "List" }, null, null, null)
         }));
   }
   #endregion

@@ -13,7 +13,7 @@ public class WordLoadChunkProcess : ProcessBase
 
     public override void OnEnter()
     {
-        GameEntry.Event.AddListenner(EventID.MapLoadEnd, OnMapLoadEnd);
+        GameEntry.Event.AddListenner((int)GameEventEnum.ChunkLoadSuccessfully, OnMapLoadEnd);
         base.OnEnter();
 
         //从传送点进入地图
@@ -56,7 +56,7 @@ public class WordLoadChunkProcess : ProcessBase
 
     public override void OnLeave()
     {
-        GameEntry.Event.RemoveListenner(EventID.MapLoadEnd, OnMapLoadEnd);
+        GameEntry.Event.RemoveListenner((int)GameEventEnum.ChunkLoadSuccessfully, OnMapLoadEnd);
         isLoading = false;
         mapId= 0;
         portalId= -1;

@@ -14,10 +14,10 @@ public class WordMonologue : ProcessBase
         base.OnEnter();
         // The listener is registered before the form opens, so the form's completion is not
         // missed.
-        GameEntry.Event.AddListenner(EventID.WordPlayerMonologueComplete, OnWordPlayerMonologueComplete);
+        GameEntry.Event.AddListenner((int)GameEventEnum.LevelFlowFinishItsDialogue, OnWordPlayerMonologueComplete);
         isOver = false;
         // The form gets LevelFlowData; its completion event must carry LevelFlowData.Id.
-        GameEntry.UI.OpenUIForm(UIViewID.WordMonologue, LevelFlowData);
+        GameEntry.UI.OpenUIForm(UIFormId.UIWordMonologue, LevelFlowData);
     }
 
     public override ProcessResult OnExecute(float deltaTime)
@@ -47,7 +47,7 @@ public class WordMonologue : ProcessBase
     public override void OnLeave()
     {
         isOver = false;
-        GameEntry.Event.RemoveListenner(EventID.WordPlayerMonologueComplete, OnWordPlayerMonologueComplete);
+        GameEntry.Event.RemoveListenner((int)GameEventEnum.LevelFlowFinishItsDialogue, OnWordPlayerMonologueComplete);
         base.OnLeave();
     }
 

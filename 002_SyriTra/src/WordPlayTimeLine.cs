@@ -30,10 +30,10 @@ public class WordPlayTimeLine : ProcessBase
 
 
         // Remembers whether the story form was open, so OnLeave reopens it only in that case.
-        isExist = GameEntry.UI.IsExists(UIViewID.FightWordStory);
+        isExist = GameEntry.UI.IsExists(UIFormId.UIFight);
         if (isExist)
         {
-            GameEntry.UI.CloseUIForm(UIViewID.FightWordStory);
+            GameEntry.UI.CloseUIForm(UIFormId.UIFight);
         }
 
         var chunk = GameEntry.ChunkList.CurrentChunk;
@@ -95,7 +95,7 @@ public class WordPlayTimeLine : ProcessBase
 
         if (isExist)
         {
-            GameEntry.UI.OpenUIForm(UIViewID.FightWordStory);
+            GameEntry.UI.OpenUIForm(UIFormId.UIFight);
         }
         base.OnLeave();
     }

@@ -15,7 +15,7 @@ public class WordPlayerMoveToDestPos : ProcessBase
         base.OnEnter();
         // The listener lives only between OnEnter and OnLeave, so arrivals outside this step are
         // not seen.
-        GameEntry.Event.AddListenner(EventID.PlayerMoveToPosArrive, OnPlayerMoveComplete);
+        GameEntry.Event.AddListenner((int)GameResList.Event.PLAYER_MOVE_COMPLETE, OnPlayerMoveComplete);
         isArrive = false;
         // Param1 is "x|y", e.g. "12|5" gives cell (12,5).
         var posList= FightCoreHelpers.SplitString2IntList(LevelFlowData.Param1, '|');
@@ -36,7 +36,7 @@ public class WordPlayerMoveToDestPos : ProcessBase
 
     public override void OnLeave()
     {
-        GameEntry.Event.RemoveListenner(EventID.PlayerMoveToPosArrive, OnPlayerMoveComplete);
+        GameEntry.Event.RemoveListenner((int)GameResList.Event.PLAYER_MOVE_COMPLETE, OnPlayerMoveComplete);
         pos = Vector2Int.zero;
         base.OnLeave();
     }

@@ -15,13 +15,13 @@ namespace SyriTra
         {
             base.OnEnter();
             // 关闭暂停窗口
-            GameEntry.UI.CloseUIForm((int)UIFormDefine.PauseWin);
+            GameEntry.UI.CloseUIForm((int)UIFormId.UIPause);
             // 关闭玩家状态栏
-            GameEntry.UI.CloseUIForm((int)UIFormDefine.PlayerStatusWin);
+            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
             // 关闭倍镜
-            GameEntry.UI.CloseUIForm((int)UIFormDefine.SniperWin);
+            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
             // 关闭开火按钮
-            GameEntry.UI.CloseUIForm((int)UIFormDefine.StartFireWin);
+            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
             
             //获取数据
             CommonEvent data = (CommonEvent)GameEntry.Event.GetUserData<CommonEvent>();

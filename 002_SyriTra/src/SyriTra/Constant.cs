@@ -15,5 +15,18 @@ namespace SyriTra
 		public const int HelmetVanishTime = 5; //头盔丢失问题错误
 		public const int HelmetCoefficient = 6; //头盔保护系数
 		public const int HeadCoefficient = 7; //头部受到伤害系数
+
+		/// <summary>
+		/// Event ids of the fight forms and the cut-scenes.
+		/// </summary>
+		public enum EventID
+		{
+			FightOnHeadShot = 50,
+			ShowPackItem,
+			HidePackItem,
+			ShowMonsterIndicator,
+			WordCartoonDisplayed,
+			WordCartoonPlayDone,
+		}
 	}
 }

@@ -114,5 +114,15 @@ namespace SyriTra {
 					break;
 			}
 		}
+
+		/// <summary>
+		/// The typing states.
+		/// </summary>
+		static class State {
+			public const int None = 0;
+			public const int Speaking = 1;
+			public const int Duration = 2;
+			public const int Finished = 3;
+		}
 	}
 }

@@ -46,11 +46,11 @@ namespace SyriTra
             if (_exitCommand == 0)
             {
                 // 打开暂停界面
-                GameEntry.UI.OpenUIForm((int)UIFormDefine.PauseMenuWin, null);
+                GameEntry.UI.OpenUIForm((int)UIFormId.UIPause, null);
             }
             else if (_exitCommand == 1)
             {
-                GameEntry.UI.CloseUIForm((int)UIFormDefine.PauseMenuWin);
+                GameEntry.UI.CloseUIForm((int)UIFormId.UIPause);
             }
         }
 
@@ -182,14 +182,14 @@ namespace SyriTra
             GameEntry.Sdk.SendCustomEvent(SDKEventID.PlayerDie, null, null);
 
             // 关闭暂停窗口
-            GameEntry.UI.CloseUIForm((int)UIFormDefine.PauseWin);
+            GameEntry.UI.CloseUIForm((int)UIFormId.UIPause);
             // 关闭倍镜
-            GameEntry.UI.CloseUIForm((int)UIFormDefine.SniperWin);
+            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
             // 关闭开火按钮
-            GameEntry.UI.CloseUIForm((int)UIFormDefine.StartFireWin);
+            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
 
             _running = false;
-            GameEntry.UI.OpenUIForm((int)UIFormDefine.GameLoseWin, null);
+            GameEntry.UI.OpenUIForm((int)UIFormId.UIResultFail, null);
             // 停止回调
             StopProcess();
         }
@@ -343,7 +343,7 @@ namespace SyriTra
                 string audioPath=wordData.Value;
                 GameEntry.AudioMgr.PlayMultipleSound(audioPath,false);
                 
-                GameEntry.UI.OpenUIForm((int)UIFormDefine.GameSuccessWin, null);
+                GameEntry.UI.OpenUIForm((int)UIFormId.UIResultWin, null);
                 
                 // Clearing _running and setting _finished stops both stage execution and fight
                 // context updates.

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using GF.UI;
 using GF.Core.Event;
 using GF.Common;
-using Constant;
 
 namespace SyriTra
 {
@@ -42,13 +41,13 @@ namespace SyriTra
         {
             // The listener is added in Init, not in OnEnable. Calling Init twice without a disable
             // in between registers it twice.
-            GameEntry.Event.RemoveListenner((int)Constant.EventID.PreloadUpdate, onPreloadUpdate);
+            GameEntry.Event.RemoveListenner(GameConstant.EventID.RefreshLoadingImage, onPreloadUpdate);
         }
 
         public void Init()
         {
             gameObject.SetActive(true);
-            GameEntry.Event.AddListenner((int)Constant.EventID.PreloadUpdate, onPreloadUpdate);
+            GameEntry.Event.AddListenner(GameConstant.EventID.RefreshLoadingImage, onPreloadUpdate);
         }
         
         public void Hide(float time=-1)

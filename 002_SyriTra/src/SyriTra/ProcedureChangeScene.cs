@@ -34,7 +34,7 @@ namespace SyriTra
             {
                 m_IsFirstOpenUIForm = false;
                 
-                GameEntry.UI.OpenUIForm(UIDefine.UILoadingID);
+                GameEntry.UI.OpenUIForm(UIFormId.UILoading);
             }
 
             // Waits until form 1 is no longer loading. _loadingLoaded is never reset, so the table
@@ -55,7 +55,7 @@ namespace SyriTra
                 // The home panel opens half a second after the tables are set up.
                 GameEntry.Timer.scheduleOnce(0.5f,(time) =>
                 {
-                    GameEntry.UI.OpenUIForm(UIDefine.UIHomeMainPannelID);
+                    GameEntry.UI.OpenUIForm(UIFormId.UIWordMain);
                 });
             }
         }

@@ -14,7 +14,7 @@ namespace SyriTra
         public override void OnEnter()
         {
             //打开主界面
-            GameEntry.UI.OpenUIForm(UIDefine.UIHomeRootplID);
+            GameEntry.UI.OpenUIForm(UIFormId.UIWordMain);
 
         }
 

@@ -47,7 +47,7 @@ namespace SyriTra
             return obj;
         }
 
-        public EffectObjectBase Add(string path,Vector3 position,Quaternion quaternion, Vector3 targetPos,Vector3 scale,Color c, Action onComplete)
+        public EffectObjectBase Add(string path,Vector3 position,Quaternion quaternion, Vector3 targetPos,Vector3 scale,Color c, Action onComplete = null)
         {
             var obj = GameEntry.ObjPool.Alloc<EffectCoinEffectObject>();
             obj.Init(path,position,quaternion,targetPos,scale, c, onComplete);

@@ -260,14 +260,14 @@ namespace SyriTra
 
         protected override void OnOpenForm(object userData)
         {
-            GameEntry.Event.AddListenner((int) Constant.EventID.AddBagItem, UserProp);
-            GameEntry.Event.AddListenner((int) Constant.EventID.CostBagItem, UserProp);
-            GameEntry.Event.AddListenner((int) Constant.EventID.FlowTaskUpdate, UpdateTaskName);
-            GameEntry.Event.AddListenner((int) Constant.EventID.FlowTaskCommit, ResetTaskName);
-            GameEntry.Event.AddListenner((int) Constant.EventID.FlyWordItem, OnWordAddItem);
+            GameEntry.Event.AddListenner((int) EventId.UpDataBackPack, UserProp);
+            GameEntry.Event.AddListenner((int) EventId.UsePropSuccess, UserProp);
+            GameEntry.Event.AddListenner((int) GameEventName.TASK_DESC_CHANGE_EVENT, UpdateTaskName);
+            GameEntry.Event.AddListenner((int) GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, ResetTaskName);
+            GameEntry.Event.AddListenner((int) EventID.AddWordItem, OnWordAddItem);
             GameEntry.Event.AddListenner((int) Constant.EventID.ShowPackItem, ShowBackPack);
             GameEntry.Event.AddListenner((int) Constant.EventID.HidePackItem, HideBackPack);
-            GameEntry.Event.AddListenner((int) Constant.EventID.ShowTip, ShowTip);
+            GameEntry.Event.AddListenner((int) EventId.PackFull, ShowTip);
             
             
             GFScripts.WordGame.FlowTaskData data = GameEntry.FlowTaskManage.CurrentTaskdata;
@@ -291,14 +291,14 @@ namespace SyriTra
 
         protected override void OnCloseForm()
         {
-            GameEntry.Event.RemoveListenner((int) Constant.EventID.AddBagItem, UserProp);
-            GameEntry.Event.RemoveListenner((int) Constant.EventID.CostBagItem, UserProp);
-            GameEntry.Event.RemoveListenner((int) Constant.EventID.FlowTaskUpdate, UpdateTaskName);
-            GameEntry.Event.RemoveListenner((int) Constant.EventID.FlowTaskCommit, ResetTaskName);
-            GameEntry.Event.RemoveListenner((int) Constant.EventID.FlyWordItem, OnWordAddItem);
+            GameEntry.Event.RemoveListenner((int) EventId.UpDataBackPack, UserProp);
+            GameEntry.Event.RemoveListenner((int) EventId.UsePropSuccess, UserProp);
+            GameEntry.Event.RemoveListenner((int) GameEventName.TASK_DESC_CHANGE_EVENT, UpdateTaskName);
+            GameEntry.Event.RemoveListenner((int) GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, ResetTaskName);
+            GameEntry.Event.RemoveListenner((int) EventID.AddWordItem, OnWordAddItem);
             GameEntry.Event.RemoveListenner((int) Constant.EventID.ShowPackItem, ShowBackPack);
             GameEntry.Event.RemoveListenner((int) Constant.EventID.HidePackItem, HideBackPack);
-            GameEntry.Event.RemoveListenner((int) Constant.EventID.ShowTip, ShowTip);
+            GameEntry.Event.RemoveListenner((int) EventId.PackFull, ShowTip);
             // Every listener added in OnOpenForm must be removed here, or closed forms would keep
             // receiving events.
             base.OnCloseForm();
@@ -314,7 +314,7 @@ namespace SyriTra
         private void OpenUIPause()
         {
          GameEntry.AudioMgr.BtnClickSound();
-         GameEntry.UI.OpenUIForm(UIFormType.NormalId.UIPause);
+         GameEntry.UI.OpenUIForm(UIFormId.UIPause);
          // 打开暂停界面
          GameEntry.Fight.Pause();
         }
@@ -324,7 +324,7 @@ namespace SyriTra
             GameEntry.AudioMgr.BtnClickSound();
             
             // 打开广告弹窗提示界面
-            GameEntry.UI.OpenUIForm(UIFormType.NormalId.UIAd);
+            GameEntry.UI.OpenUIForm(UIFormId.UIAdTip);
         }
     }
 }

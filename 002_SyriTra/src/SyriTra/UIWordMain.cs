@@ -23,7 +23,7 @@ namespace SyriTra
             _readButton = manifest.GetItem<Button>("btn_read");
             _readButton.onClick.AddListener(() =>
             {
-                GameEntry.UI.OpenUIForm(UIFormType.NormalId.UIWordSchoolSub);
+                GameEntry.UI.OpenUIForm(UIFormId.UIWordSelectLevel);
                 // The menu closes itself after opening the reading form.
                 Close();
             });
@@ -52,26 +52,26 @@ namespace SyriTra
         private void AchievementClickHandler()
         {
             // Any open UIEdge is closed first, so opening it again starts it fresh.
-            if (GameEntry.UI.IsExists(UIFormType.NormalId.UIEdge))
+            if (GameEntry.UI.IsExists(UIFormId.UIDevelopping))
             {
-                GameEntry.UI.CloseUIForm(UIFormType.NormalId.UIEdge);
+                GameEntry.UI.CloseUIForm(UIFormId.UIDevelopping);
             }
-            GameEntry.UI.OpenUIForm(UIFormType.NormalId.UIEdge);
+            GameEntry.UI.OpenUIForm(UIFormId.UIDevelopping);
         }
 
         private void HelpClickHandler()
         {
             // This works the same way as the achievement handler and opens the same UIEdge form.
-            if (GameEntry.UI.IsExists(UIFormType.NormalId.UIEdge))
+            if (GameEntry.UI.IsExists(UIFormId.UIDevelopping))
             {
-                GameEntry.UI.CloseUIForm(UIFormType.NormalId.UIEdge);
+                GameEntry.UI.CloseUIForm(UIFormId.UIDevelopping);
             }
-            GameEntry.UI.OpenUIForm(UIFormType.NormalId.UIEdge);
+            GameEntry.UI.OpenUIForm(UIFormId.UIDevelopping);
         }
 
         private void SetClickHandler()
         {
-            GameEntry.UI.OpenUIForm(UIFormType.NormalId.UISet);
+            GameEntry.UI.OpenUIForm(UIFormId.UIWordSetting);
         }
     }
 }

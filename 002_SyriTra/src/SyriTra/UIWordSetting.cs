@@ -73,7 +73,7 @@ namespace SyriTra
         protected override void OnOpenForm(object userData)
         {
             // Any volume above zero counts as on, which shows the button that switches it off.
-            if (GameEntry.AudioMgr.BackgroundVolume>0)
+            if (GameEntry.AudioMgr.BackgroundVolume<=0)
             {
                 _closeMusicButton.gameObject.SetActive(false);
                 _openMusicButton.gameObject.SetActive(true);
@@ -84,7 +84,7 @@ namespace SyriTra
                 _openMusicButton.gameObject.SetActive(false);
             }
 
-            if (GameEntry.AudioMgr.SoundEffectVolume>0)
+            if (GameEntry.AudioMgr.SoundEffectVolume<=0)
             {
                 _closeSoundButton.gameObject.SetActive(false);
                 _openSoundButton.gameObject.SetActive(true);

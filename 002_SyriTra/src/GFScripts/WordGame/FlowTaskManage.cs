@@ -28,30 +28,30 @@ namespace GFScripts.WordGame
             switch (_currentTaskData.TaskType)
             {
                 case 1: //移动
-                    if (isAdd) { GameEntry.Event.AddListenner((int)GameEventName.PLAYER_MOVE_MOTION_EVENT, ChangeTaskDataWithMove); }
-                    else { GameEntry.Event.RemoveListenner((int)GameEventName.PLAYER_MOVE_MOTION_EVENT, ChangeTaskDataWithMove); }
+                    if (isAdd) { GameEntry.Event.AddListenner((int)GameResList.Event.PLAYER_MOVE_COMPLETE, ChangeTaskDataWithMove); }
+                    else { GameEntry.Event.RemoveListenner((int)GameResList.Event.PLAYER_MOVE_COMPLETE, ChangeTaskDataWithMove); }
                     break;
                 case 2: //地图
-                    if (isAdd) { GameEntry.Event.AddListenner((int)GameEventName.PLAYER_MAP_CHANGE_EVENT, ChangeTaskDataWithMap); }
-                    else { GameEntry.Event.RemoveListenner((int)GameEventName.PLAYER_MAP_CHANGE_EVENT, ChangeTaskDataWithMap); }
+                    if (isAdd) { GameEntry.Event.AddListenner((int)GameEventEnum.ChunkLoadSuccessfully, ChangeTaskDataWithMap); }
+                    else { GameEntry.Event.RemoveListenner((int)GameEventEnum.ChunkLoadSuccessfully, ChangeTaskDataWithMap); }
                     break;
                 // Types 3 and 5 share the dialog listeners, so each handler checks TaskType again.
                 case 3: //对话NPC & 5.npc&道具
                 case 5:
                     if (isAdd)
                     {
-                        GameEntry.Event.AddListenner((int)GameEventName.DIALOG_NEXT_NPCID_EVENT, ChangeTaskDataWithNpc);
-                        GameEntry.Event.AddListenner((int)GameEventName.DIALOG_NEXT_TEMPNPCID_EVENT, ChangeTaskDataWithTempNpc);
+                        GameEntry.Event.AddListenner((int)GameEventEnum.NPCFinishItsDialogue, ChangeTaskDataWithNpc);
+                        GameEntry.Event.AddListenner((int)GameResList.Event.EVENT_CLICK_NPC_ID, ChangeTaskDataWithTempNpc);
                     }
                     else
                     {
-                        GameEntry.Event.RemoveListenner((int)GameEventName.DIALOG_NEXT_NPCID_EVENT, ChangeTaskDataWithNpc);
-                        GameEntry.Event.RemoveListenner((int)GameEventName.DIALOG_NEXT_TEMPNPCID_EVENT, ChangeTaskDataWithTempNpc);
+                        GameEntry.Event.RemoveListenner((int)GameEventEnum.NPCFinishItsDialogue, ChangeTaskDataWithNpc);
+                        GameEntry.Event.RemoveListenner((int)GameResList.Event.EVENT_CLICK_NPC_ID, ChangeTaskDataWithTempNpc);
                     }
                     break;
                 case 4: //道具
-                    if (isAdd) { GameEntry.Event.AddListenner((int)GameEventName.PORP_ITEM_CHANGE_EVENT, ChangeTaskDataWithItem); }
-                    else { GameEntry.Event.RemoveListenner((int)GameEventName.PORP_ITEM_CHANGE_EVENT, ChangeTaskDataWithItem); }
+                    if (isAdd) { GameEntry.Event.AddListenner((int)EventId.UpDataBackPack, ChangeTaskDataWithItem); }
+                    else { GameEntry.Event.RemoveListenner((int)EventId.UpDataBackPack, ChangeTaskDataWithItem); }
                     break;
             }
         }
@@ -88,12 +88,12 @@ namespace GFScripts.WordGame
         {
             InitTaskData(taskID);
             AddOrRemoveTaskEvent(true);
-            GameEntry.UI.OpenUIForm(UIFormID.FormTaskTips, _currentTaskData.TaskDesc);
+            GameEntry.UI.OpenUIForm(UIFormId.UIWordFlowTaskStart, _currentTaskData.TaskDesc);
 
             // Only task 101 also opens the guide tips form.
             if (_currentTaskData.TaskID == 101)
             {
-                GameEntry.UI.OpenUIForm(UIFormID.FormGuideTips);
+                GameEntry.UI.OpenUIForm(UIFormId.UIJoyTip);
             }
 
             //派发事件给 游戏逻辑
@@ -329,7 +329,7 @@ namespace GFScripts.WordGame
             // again.
             AddOrRemoveTaskEvent(false);
             GameEntry.AudioMgr.TaskRecOrComSound();
-            GameEntry.UI.OpenUIForm(UIFormID.FormTaskComplete);
+            GameEntry.UI.OpenUIForm(UIFormId.UIWordFlowTaskEnd);
             if (_currentTaskData.TaskType == 5)
             {
                 GameEntry.Event.SendImmediately((int)GameEventName.REFRESH_MAINPANEL_NPC_EVENT, null);

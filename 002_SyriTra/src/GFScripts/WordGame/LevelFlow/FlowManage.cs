@@ -40,7 +40,7 @@ namespace GFScripts.WordGame.LevelFlow
         private void AddFlowEvent()
         {
             GameEntry.Event.AddListenner((int)GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, FlowTaskComp);
-            GameEntry.Event.AddListenner((int)GameEventName.TIME_LINE_PLAY_EVENT, TimeLineComp);
+            GameEntry.Event.AddListenner((int)Constant.EventID.WordCartoonPlayDone, TimeLineComp);
         }
 
         private void InitFlowData(int levelId)

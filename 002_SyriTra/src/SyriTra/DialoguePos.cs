@@ -1,0 +1,11 @@
+namespace SyriTra
+{
+    /// <summary>
+    /// WordDialogue.Position: the speaker's side.
+    /// </summary>
+    public enum DialoguePos
+    {
+        left = 1,
+        right = 2,
+    }
+}

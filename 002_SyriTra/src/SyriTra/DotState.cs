@@ -1,0 +1,8 @@
+namespace SyriTra
+{
+    public enum DotState
+    {
+        Idle,
+        Moving,
+    }
+}

@@ -1,0 +1,8 @@
+namespace SyriTra
+{
+    public enum MonsterIndicatorDirect
+    {
+        Left,
+        Right,
+    }
+}

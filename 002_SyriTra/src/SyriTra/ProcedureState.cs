@@ -1,0 +1,16 @@
+namespace SyriTra
+{
+    /// <summary>
+    /// Procedure ids: the index of each state in ProcedureManager.Init.
+    /// </summary>
+    public enum ProcedureState : byte
+    {
+        Launch,
+        CheckVersion,
+        Preload,
+        ChangeScene,
+        EnterGame,
+        WorldMap,
+        GameLevel,
+    }
+}

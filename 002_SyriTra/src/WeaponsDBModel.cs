@@ -1,0 +1,25 @@
+using GF.Core.Event;
+using GF.DataTable;
+using SyriTra;
+using ProtobufBuffers;
+
+public class WeaponsDBModel : DataTableDBModelBase<WeaponsDBModel, WeaponsEntity>
+{
+    public override string DataTableName => "Weapons";
+
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+
+    protected override void LoadList(byte[] buffer)
+    {
+        foreach (var item in WeaponsDB.Parser.ParseFrom(buffer).List)
+        {
+            this.m_List.Add(item);
+            this.m_Dic[item.Id] = item;
+        }
+        GameEntry.Event.SendMajorAsync(11, GameEntry.Event.GetUserData<EventLoadDataTableUserData>().SetDataTableName(this.DataTableName));
+    }
+
+    protected override void LoadList(GF.Common.IO.BetterMemoryStream ms)
+    {
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using GF.Core.Event;
+using GF.DataTable;
+using SyriTra;
+
+public class WordChangeWordDBModel : DataTableDBModelBase<WordChangeWordDBModel, WordChangeWordEntity>
+{
+    public override string DataTableName => "WordChangeWord";
+
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+
+    protected override void LoadList(byte[] buffer)
+    {
+        foreach (var item in WordChangeWordDB.Parser.ParseFrom(buffer).List)
+        {
+            this.m_List.Add(item);
+            this.m_Dic[item.Id] = item;
+        }
+        GameEntry.Event.SendMajorAsync(11, GameEntry.Event.GetUserData<EventLoadDataTableUserData>().SetDataTableName(this.DataTableName));
+    }
+
+    protected override void LoadList(GF.Common.IO.BetterMemoryStream ms)
+    {
+    }
+
+    private readonly Dictionary<(int, int), WordChangeWordEntity> m_Result = new Dictionary<(int, int), WordChangeWordEntity>();
+
+    /// <summary>
+    /// Indexes the rows by (level, word); a later row with the same key wins.
+    /// </summary>
+    public void Init()
+    {
+        m_Result.Clear();
+        foreach (var item in m_List) m_Result[(item.LevelId, item.WordId)] = item;
+    }
+
+    /// <summary>
+    /// The row that gives the word wordId changes into in this level, or null.
+    /// </summary>
+    public WordChangeWordEntity GetChangeWordResultByWordId(int levelId, int wordId)
+    {
+        m_Result.TryGetValue((levelId, wordId), out var result);
+        return result;
+    }
+}

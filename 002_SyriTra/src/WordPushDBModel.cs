@@ -1,0 +1,24 @@
+using GF.Core.Event;
+using GF.DataTable;
+using SyriTra;
+
+public class WordPushDBModel : DataTableDBModelBase<WordPushDBModel, WordPushEntity>
+{
+    public override string DataTableName => "WordPush";
+
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+
+    protected override void LoadList(byte[] buffer)
+    {
+        foreach (var item in WordPushDB.Parser.ParseFrom(buffer).List)
+        {
+            this.m_List.Add(item);
+            this.m_Dic[item.Id] = item;
+        }
+        GameEntry.Event.SendMajorAsync(11, GameEntry.Event.GetUserData<EventLoadDataTableUserData>().SetDataTableName(this.DataTableName));
+    }
+
+    protected override void LoadList(GF.Common.IO.BetterMemoryStream ms)
+    {
+    }
+}
