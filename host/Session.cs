@@ -4,6 +4,9 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 namespace SyriTra.Host
 {
@@ -14,7 +17,7 @@ namespace SyriTra.Host
     public sealed class Session
     {
         public const string Help =
-            "commands: click <name> | key <KeyCode> | frames <n> | wait <seconds> | screen | help | quit";
+            "commands: click <name> [n] | key <KeyCode> | frames <n> | wait <seconds> | screen | help | quit";
         readonly TextWriter m_Out;
 
         public Session(string scene, TextWriter output)
@@ -22,6 +25,7 @@ namespace SyriTra.Host
             m_Out = output;
             Engine.Reset();
             if (scene == "lightmap") Scenes.Lightmap();
+            else if (scene == "game") Scenes.Game();
             else throw new ArgumentException($"unknown scene '{scene}'");
             Engine.Step();
         }
@@ -38,7 +42,7 @@ namespace SyriTra.Host
                 case "frames": Engine.Step(int.Parse(words[1])); break;
                 case "wait": Engine.Step((int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.FrameTime)); break;
                 case "key": Input.PressKey(Enum.Parse<KeyCode>(words[1], true)); Engine.Step(); break;
-                case "click": Click(words[1]); Engine.Step(); break;
+                case "click": Click(words[1], words.Length > 2 ? int.Parse(words[2]) : 0); Engine.Step(); break;
                 case "screen": m_Out.Write(Screen()); break;
                 case "quit": Engine.Quit(); break;
                 case "help": m_Out.WriteLine(Help); break;
@@ -46,9 +50,16 @@ namespace SyriTra.Host
             }
         }
 
-        void Click(string name)
+        /// <summary>Clicks the shown object of that name that takes clicks (a button): the n-th one from the top of the
+        /// screen print when n is given, else the last (top-most).</summary>
+        void Click(string name, int n)
         {
-            m_Out.WriteLine($"no button named '{name}' is shown");
+            var found = new List<GameObject>();
+            foreach (var go in Engine.AllSceneObjects())
+                if (go.name == name && go.activeInHierarchy && go.GetComponent<IPointerClickHandler>() != null) found.Add(go);
+            var target = n > 0 ? (n <= found.Count ? found[n - 1] : null) : (found.Count > 0 ? found[found.Count - 1] : null);
+            if (target == null) { m_Out.WriteLine($"no button named '{name}' is shown"); return; }
+            ExecuteEvents.Execute(target, new PointerEventData(EventSystem.current) { pointerPress = target }, ExecuteEvents.pointerClickHandler);
         }
 
         /// <summary>The stand-in's whole rendering: every active object that shows something, with what it shows.</summary>
@@ -59,6 +70,7 @@ namespace SyriTra.Host
             return sb.ToString();
         }
 
+        /// <summary>Prints the object when it or something under it shows something.</summary>
         static void Print(Transform t, int depth, StringBuilder sb)
         {
             if (!t.gameObject.activeInHierarchy) return;
@@ -68,16 +80,23 @@ namespace SyriTra.Host
                 var d = Describe(c);
                 if (d != null) shown.Add(d);
             }
+            var children = new StringBuilder();
+            foreach (Transform child in t) Print(child, depth + 1, children);
+            if (shown.Count == 0 && children.Length == 0) return;
             sb.Append(' ', depth * 2).Append(t.name);
             if (shown.Count > 0) sb.Append("  ").Append(string.Join("  ", shown));
-            sb.AppendLine();
-            foreach (Transform child in t) Print(child, depth + 1, sb);
+            sb.AppendLine().Append(children);
         }
 
         static string Describe(Component c)
         {
             switch (c)
             {
+                case Text t: return $"\"{t.text}\"";
+                case Button b: return b.interactable ? "[button]" : "[button, disabled]";
+                case Image i: return i.sprite != null ? $"image {i.sprite.name}" : "image";
+                case CanvasGroup g: return g.alpha < 1 ? $"alpha {g.alpha:0.00}" : null;
+                case SpriteRenderer sr: return $"sprite {sr.sprite?.name} at {sr.transform.position}";
                 case Renderer r:
                     var s = $"{r.GetType().Name} lightmap {r.lightmapIndex} {r.lightmapScaleOffset}";
                     return r.isPartOfStaticBatch ? s + " static-batched" : s;
@@ -89,6 +108,61 @@ namespace SyriTra.Host
     /// <summary>The start objects of the scenes; scenes are not written, so they are built here in code.</summary>
     public static class Scenes
     {
+        /// <summary>
+        /// The game's first scene: GameEntry with its inactive Components child (contexts, models, the cameras
+        /// and loading view of GameComponent, dialogs, Lua, the SDK components). GameEntry.Start switches them on.
+        /// </summary>
+        public static void Game()
+        {
+            var entry = new GameObject("GameEntry");
+            var components = new GameObject("Components");
+            components.SetActive(false);
+            components.transform.SetParent(entry.transform);
+            Set(entry.AddComponent<SyriTra.GameEntry>(), "Components", components);
+
+            Set(components.AddComponent<SyriTra.ContextComponent>(), "m_AvailableTypeNames",
+                new[] { "SyriTra.GameContext", "SyriTra.SceneContext", "SyriTra.DialogContext" });
+            Set(components.AddComponent<SyriTra.ModelComponent>(), "m_AvailableTypeNames",
+                new[] { "SyriTra.AccountModel", "SyriTra.LevelModel" });
+            components.AddComponent<SyriTra.ResComponent>();
+
+            var mainCamera = new GameObject("Main Camera", typeof(Camera), typeof(Cinemachine.CinemachineBrain)) { tag = "MainCamera" };
+            mainCamera.transform.position = new Vector3(0, 0, -10);
+            mainCamera.transform.SetParent(components.transform);
+            var uiCamera = new GameObject("UICamera", typeof(Camera));
+            uiCamera.transform.SetParent(components.transform);
+            var virtualCamera = new GameObject("CM vcam2D", typeof(Cinemachine.CinemachineVirtualCamera), typeof(Cinemachine.CinemachineConfiner2D));
+            virtualCamera.transform.SetParent(components.transform);
+            var canvas = new GameObject("UICanvas", typeof(RectTransform), typeof(Canvas));
+            canvas.transform.SetParent(components.transform);
+            var loading = Object.Instantiate(Resources.Load<GameObject>("UI/UIPrefab/FormChinese/Loading"), canvas.transform);
+            loading.name = "Loading";
+
+            var game = components.AddComponent<SyriTra.GameComponent>();
+            game.MainCamera = mainCamera.GetComponent<Camera>();
+            game.UICamera = uiCamera.GetComponent<Camera>();
+            game.Loading = loading.GetComponent<SyriTra.Loading>();
+            game.VirtualCamera2D = virtualCamera.GetComponent<Cinemachine.CinemachineVirtualCamera>();
+            game.MyConfiner2D = virtualCamera.GetComponent<Cinemachine.CinemachineConfiner2D>();
+            game.UIGroup = new GameObject[0];
+
+            var dialog = components.AddComponent<SyriTra.DialogComponent>();
+            dialog.GameCamera = game.MainCamera;
+            dialog.UICanvas = canvas.GetComponent<Canvas>();
+            dialog.UIRoot = (RectTransform)canvas.transform;
+            dialog.PopupPrefab = Resources.Load<GameObject>("UI/UIPrefab/FormChinese/DialogPopup");
+
+            components.AddComponent<SyriTra.LuaManager>();
+            var tracking = components.AddComponent<TrackingIOComponent>();
+            tracking.Appkey = "syritra-local";
+            tracking.ChannelId = "0";
+            components.AddComponent<TopOnComponent>();
+        }
+
+        /// <summary>Sets a serialized field the scene would hold (the engine's serializer does the same).</summary>
+        static void Set(object target, string field, object value) =>
+            target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
+
         /// <summary>001_GFTests' LightmapAttach test scene: a Test object whose Prefab is a small view with renderers.</summary>
         public static void Lightmap()
         {

@@ -159,7 +159,7 @@ namespace UnityEngine
                 for (var t = type; t != null && t != typeof(object) && t != typeof(Object); t = t.BaseType)
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+                        if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
                         if (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) list.Add(f);
                     }
                 s_Cache[type] = list;
