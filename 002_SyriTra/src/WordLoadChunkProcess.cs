@@ -27,6 +27,7 @@ public class WordLoadChunkProcess : ProcessBase
 
         evt.LevelId = GameEntry.Fight.LevelData.Id;//传送后且保持当前战斗状态的levelid
 
+        GameEntry.UI.OpenUIForm(UIFormId.UIMapLoading);
         GameEntry.Event.SendImmediately(EventID.WordChangeRequest, evt);
         isLoading = true;
     }

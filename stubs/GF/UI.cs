@@ -47,9 +47,10 @@ namespace GF.UI
         Transform m_Root;
 
         /// <summary>Opens the form: the first time its view is loaded under UIRoot and gets OnInitFormData; every open
-        /// activates it, puts it on top and calls OnOpenForm.</summary>
+        /// activates it, puts it on top and calls OnOpenForm. A form that is open already only comes to the top.</summary>
         public void OpenUIForm(int uiFormId, object userData = null)
         {
+            if (IsExists(uiFormId)) { m_Forms[uiFormId].transform.SetAsLastSibling(); return; }
             if (!m_Forms.TryGetValue(uiFormId, out var form) || form == null)
             {
                 form = Load(uiFormId);
