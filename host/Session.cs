@@ -17,7 +17,7 @@ namespace SyriTra.Host
     public sealed class Session
     {
         public const string Help =
-            "commands: click <name> [n] | key <KeyCode> | frames <n> | wait <seconds> | screen | help | quit";
+            "commands: click <name> [n] | joystick <x> <y> [seconds] | key <KeyCode> | frames <n> | wait <seconds> | screen | help | quit";
         readonly TextWriter m_Out;
 
         public Session(string scene, TextWriter output)
@@ -40,14 +40,37 @@ namespace SyriTra.Host
             switch (words[0].ToLowerInvariant())
             {
                 case "frames": Engine.Step(int.Parse(words[1])); break;
-                case "wait": Engine.Step((int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Engine.FrameTime)); break;
+                case "wait": Engine.Step(Frames(Num(words[1]))); break;
                 case "key": Input.PressKey(Enum.Parse<KeyCode>(words[1], true)); Engine.Step(); break;
                 case "click": Click(words[1], words.Length > 2 ? int.Parse(words[2]) : 0); Engine.Step(); break;
+                case "joystick":
+                    Joystick(new Vector2(Num(words[1]), Num(words[2])), words.Length > 3 ? Num(words[3]) : 0.2f);
+                    break;
                 case "screen": m_Out.Write(Screen()); break;
                 case "quit": Engine.Quit(); break;
                 case "help": m_Out.WriteLine(Help); break;
                 default: m_Out.WriteLine($"unknown command '{words[0]}'. {Help}"); break;
             }
+        }
+
+        static float Num(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+        static int Frames(float seconds) => (int)Math.Round(seconds / Engine.FrameTime);
+
+        /// <summary>Holds the on-screen joystick in a direction for a time, then lets go (one frame more).</summary>
+        void Joystick(Vector2 direction, float seconds)
+        {
+            ETCJoystick stick = null;
+            foreach (var go in Engine.AllSceneObjects())
+                if (go.activeInHierarchy && go.GetComponent<ETCJoystick>() != null) stick = go.GetComponent<ETCJoystick>();
+            if (stick == null) { m_Out.WriteLine("no joystick is shown"); return; }
+            stick.onMoveStart.Invoke();
+            for (int i = Math.Max(1, Frames(seconds)); i > 0; i--)
+            {
+                stick.onMove.Invoke(direction);
+                Engine.Step();
+            }
+            stick.onMoveEnd.Invoke();
+            Engine.Step();
         }
 
         /// <summary>Clicks the shown object of that name that takes clicks (a button): the n-th one from the top of the
@@ -94,10 +117,12 @@ namespace SyriTra.Host
             {
                 case Text t: return $"\"{t.text}\"";
                 case Button b: return b.interactable ? "[button]" : "[button, disabled]";
-                case Image i: return i.sprite != null ? $"image {i.sprite.name}" : "image";
+                case Image i: return i.color.a <= 0 ? null : i.sprite != null ? $"image {i.sprite.name}" : "image";
+                case UnityEngine.Playables.PlayableDirector d: return d.enabled ? $"timeline {d.time:0.0}/{d.duration:0.0} s" : null;
                 case CanvasGroup g: return g.alpha < 1 ? $"alpha {g.alpha:0.00}" : null;
-                case SpriteRenderer sr: return $"sprite {sr.sprite?.name} at {sr.transform.position}";
-                case Renderer r:
+                case SpriteRenderer sr: return sr.color.a <= 0 ? null : $"sprite {sr.sprite?.name} at {sr.transform.position}";
+                case Spine.Unity.SkeletonAnimation sa: return sa.state.GetCurrent(0) == null ? null : $"spine {sa.state.GetCurrent(0).animation.Name} at {sa.transform.position}";
+                case Renderer r when r.lightmapIndex >= 0:
                     var s = $"{r.GetType().Name} lightmap {r.lightmapIndex} {r.lightmapScaleOffset}";
                     return r.isPartOfStaticBatch ? s + " static-batched" : s;
                 default: return null;

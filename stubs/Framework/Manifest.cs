@@ -6,11 +6,12 @@ namespace Framework
     /// <summary>Sits on a view's root; GetItem finds an object of the view by name.</summary>
     public class Manifest : MonoBehaviour
     {
-        /// <summary>The first object of that name in the view (depth first, inactive ones too): the GameObject itself
-        /// when T is GameObject, else its component T.</summary>
+        /// <summary>The first object of that name in the view (depth first, inactive ones too; a part copied into a larger
+        /// view also finds that view's objects): the GameObject itself when T is GameObject, else its component T.</summary>
         public T GetItem<T>(string name)
         {
-            var t = GF.Unity.TransformSearch.FindDeep(transform, name);
+            Transform t = null;
+            for (var root = transform; t == null && root != null; root = root.parent) t = GF.Unity.TransformSearch.FindDeep(root, name);
             if (t == null) { Debug.LogError($"Manifest of '{gameObject.name}' has no item '{name}'."); return default; }
             if (typeof(T) == typeof(GameObject)) return (T)(object)t.gameObject;
             var c = t.GetComponent<T>();

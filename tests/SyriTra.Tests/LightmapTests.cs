@@ -11,7 +11,7 @@ namespace SyriTra.Tests
             var screen = play.Screen();
             Assert.Contains("LightmapBuilding(Clone)  MeshRenderer lightmap 0 (0.50, 1.00, 0.00, 0.00) static-batched", screen);
             Assert.Contains("Roof  MeshRenderer lightmap 0 (0.50, 1.00, 0.50, 0.00) static-batched", screen);
-            Assert.Equal(1, UnityEngine.LightmapSettings.lightmaps.Length);
+            Assert.Single(UnityEngine.LightmapSettings.lightmaps);
             play.NoScriptFailed();
         }
     }

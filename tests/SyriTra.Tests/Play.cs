@@ -33,6 +33,21 @@ namespace SyriTra.Tests
 
         public string Screen() => Session.Screen();
 
+        /// <summary>Boots and starts the n-th level of the first group from the picker; its map is loaded.</summary>
+        public static Play Level(int n, string dataDir = null) =>
+            new Play("game", dataDir).Do("wait 3", "click btn_read", $"click UI_WordSelectLevelItem(Clone) {n}", "wait 3");
+
+        /// <summary>The cell the player stands in (column, row).</summary>
+        public static Vector2Int PlayerCell => new Vector2Int(SyriTra.GameEntry.Fight.Player.Col, SyriTra.GameEntry.Fight.Player.Row);
+
+        /// <summary>Whether a sound of that path is playing (the game's audio sources sit under GameEntry/Audio).</summary>
+        public static bool Playing(string path)
+        {
+            foreach (var source in GameObject.Find("GameEntry/Audio").GetComponents<AudioSource>())
+                if (source.isPlaying && source.clip.name == path) return true;
+            return false;
+        }
+
         public void NoScriptFailed() => Assert.Empty(Engine.Exceptions);
     }
 }

@@ -51,12 +51,11 @@ namespace SyriTra
 		}
 
 		/// <summary>
-		/// Moves the timers and the scene context forward by one frame; both are skipped while they
-		/// are null.
+		/// Moves the scene context forward by one frame (the kernel moves the timers); it is skipped
+		/// while it is null.
 		/// </summary>
 		public void OnUpdate(float deltaTime)
 		{
-			GameEntry.Timer?.OnUpdate(deltaTime);
 			GameEntry.Context.GetContext<SceneContext>()?.OnUpdate(deltaTime);
 		}
 

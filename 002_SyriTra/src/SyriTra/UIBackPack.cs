@@ -284,9 +284,8 @@ namespace SyriTra
                 
 
             // The grid is built only after the listeners are added, so a bag event during opening
-            // still triggers a rebuild.
-            InitUIGrid();
-            RefreshBP();
+            // still triggers a rebuild; the slots of an earlier opening are cleared first.
+            UserProp(0, false, null);
         }
 
         protected override void OnCloseForm()
@@ -307,6 +306,8 @@ namespace SyriTra
         private void OnWordAddItem(int eventID, bool isImmediately, GF.Core.Event.IUserData userData)
         {
             AddWordItemEvent e = userData as AddWordItemEvent;
+            // A task reward comes with no word from the map, so nothing flies.
+            if (string.IsNullOrEmpty(e.WordPath)) return;
             // The word flies from the event's start position to this form's fly_item_point.
             GameEntry.Context.GetContext<SceneContext>().SceneEffectMgr.Add(e.WordPath,e.StartPos,Quaternion.identity,fly_item_point.transform.position,e.scale,e.c);
         }
