@@ -106,8 +106,7 @@ public class SdkManager
         if (UUID.StartsWith("UUID::"))
         {
             UUID = value;
-            // The analytics login event carries the generated id, not the new one.
-            SendCustomEvent(SDKEventID.Login, "UUID", _uuid);
+            SendCustomEvent(SDKEventID.Login, "UUID", value);
         }
         var eventData = GameEntry.Event.GetUserData<CommonEvent>();
         eventData.StringValue = value;

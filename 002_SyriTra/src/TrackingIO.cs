@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using GF.Core.Event;
 using GFScripts.WordGame;
@@ -32,6 +33,8 @@ public class TrackingIO : ISdk
         string uuid = Tracking.Instance.getDeviceId();
 
         Tracking.Instance.login(uuid);
+        // Custom analytics events go to the tracking side from here on, the login event below included.
+        GameEntry.Event.AddListenner((int)EventEnum.level_sdk_customevent, onCustomEvent);
 
         // The device id serves as the tracking login and as the game's UUID, and this call also
         // closes the loading form.
@@ -41,6 +44,17 @@ public class TrackingIO : ISdk
         GameEntry.Event.AddListenner((int)EventEnum.level_sdk_video_click, onVideoClicked);
 
         return true;
+    }
+
+    void onCustomEvent(int eventID, bool isImmediately, GF.Core.Event.IUserData userData)
+    {
+        SDKEvent eventData = userData as SDKEvent;
+        var extra = new Dictionary<string, string>();
+        if (!string.IsNullOrEmpty(eventData.ParamName))
+        {
+            extra[eventData.ParamName] = eventData.ParamValue;
+        }
+        Tracking.Instance.setEvent(eventData.EventId.ToString(), extra);
     }
 
     void onVideoClicked(int eventID, bool isImmediately, GF.Core.Event.IUserData userData)

@@ -84,7 +84,7 @@ namespace GF.UI
                 if (table != null)
                     foreach (var pair in JsonMap.Read(table.text)) m_Paths[int.Parse(pair.Key)] = pair.Value;
             }
-            if (!m_Paths.TryGetValue(id, out var path)) { Debug.LogError($"UI form {id} is not in Resources/{FormTable}.json."); return null; }
+            if (!m_Paths.TryGetValue(id, out var path)) { Debug.LogWarning($"UI form {id} has no view in Resources/{FormTable}.json."); return null; }
             var view = Resources.Load<GameObject>(path);
             if (view == null) { Debug.LogError($"UI form {id}: no view at Resources/{path}."); return null; }
             m_Loading.Add(id);

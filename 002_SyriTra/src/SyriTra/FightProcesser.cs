@@ -245,6 +245,7 @@ namespace SyriTra
 
             if (_backgroundProcessBase != null)
                 _backgroundProcessBase.OnLeave();
+            _backgroundProcessBase = null;
 
             _running = false;
         }

@@ -43,6 +43,15 @@ namespace SyriTra
             return ProcessResult.Running;
         }
 
+        /// <summary>
+        /// Gives the process the flow component it runs. Returns this so calls can be chained.
+        /// </summary>
+        public FlowProcess SetData(FightFlowComponent flowComponent)
+        {
+            _flowComponent = flowComponent;
+            return this;
+        }
+
         public override void OnLeave()
         {
             base.OnLeave();
