@@ -17,7 +17,7 @@ namespace SyriTra.Host
     public sealed class Session
     {
         public const string Help =
-            "commands: click <name> [n] | joystick <x> <y> [seconds] | key <KeyCode> | frames <n> | wait <seconds> | screen | help | quit";
+            "commands: click <name> [n] | joystick <x> <y> [seconds] | drag <name> [n] <col> <row> | key <KeyCode> | frames <n> | wait <seconds> | screen | help | quit";
         readonly TextWriter m_Out;
 
         public Session(string scene, TextWriter output)
@@ -43,6 +43,9 @@ namespace SyriTra.Host
                 case "wait": Engine.Step(Frames(Num(words[1]))); break;
                 case "key": Input.PressKey(Enum.Parse<KeyCode>(words[1], true)); Engine.Step(); break;
                 case "click": Click(words[1], words.Length > 2 ? int.Parse(words[2]) : 0); Engine.Step(); break;
+                case "drag":
+                    Drag(words[1], words.Length > 4 ? int.Parse(words[2]) : 0, int.Parse(words[words.Length - 2]), int.Parse(words[words.Length - 1]));
+                    break;
                 case "joystick":
                     Joystick(new Vector2(Num(words[1]), Num(words[2])), words.Length > 3 ? Num(words[3]) : 0.2f);
                     break;
@@ -82,7 +85,35 @@ namespace SyriTra.Host
                 if (go.name == name && go.activeInHierarchy && go.GetComponent<IPointerClickHandler>() != null) found.Add(go);
             var target = n > 0 ? (n <= found.Count ? found[n - 1] : null) : (found.Count > 0 ? found[found.Count - 1] : null);
             if (target == null) { m_Out.WriteLine($"no button named '{name}' is shown"); return; }
-            ExecuteEvents.Execute(target, new PointerEventData(EventSystem.current) { pointerPress = target }, ExecuteEvents.pointerClickHandler);
+            var data = new PointerEventData(EventSystem.current) { pointerPress = target };
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.Execute(target, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        /// <summary>Drags the shown object of that name that takes drags (the n-th from the top of the screen print when n
+        /// is given, else the top-most) to the map cell (col, row): a touch whose first motion is upward begins the drag,
+        /// one frame of dragging follows, and it is let go at the cell's point on the screen (one frame each).</summary>
+        void Drag(string name, int n, int col, int row)
+        {
+            var found = new List<GameObject>();
+            foreach (var go in Engine.AllSceneObjects())
+                if (go.name == name && go.activeInHierarchy && go.GetComponent<IDragHandler>() != null) found.Add(go);
+            var target = n > 0 ? (n <= found.Count ? found[n - 1] : null) : (found.Count > 0 ? found[found.Count - 1] : null);
+            var chunk = SyriTra.GameEntry.ChunkList?.CurrentChunk;
+            if (target == null || chunk == null) { m_Out.WriteLine(target == null ? $"no draggable object named '{name}' is shown" : "no map is shown"); return; }
+            Vector2 point = Camera.main.WorldToScreenPoint(chunk.GetPos(row, col) + new Vector3(0.22f, 0.22f, 0));
+            var data = new PointerEventData(EventSystem.current) { pointerDrag = target, pointerEnter = target, dragging = true };
+            Input.SetTouch(point, new Vector2(0, 10), TouchPhase.Began);
+            data.position = point;
+            ExecuteEvents.Execute(target, data, ExecuteEvents.beginDragHandler);
+            Engine.Step();
+            Input.SetTouch(point, Vector2.zero, TouchPhase.Moved);
+            ExecuteEvents.Execute(target, data, ExecuteEvents.dragHandler);
+            Engine.Step();
+            Input.SetTouch(point, Vector2.zero, TouchPhase.Ended);
+            ExecuteEvents.Execute(target, data, ExecuteEvents.endDragHandler);
+            Engine.Step();
         }
 
         /// <summary>The stand-in's whole rendering: every active object that shows something, with what it shows.</summary>

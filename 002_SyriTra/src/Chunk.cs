@@ -438,9 +438,9 @@ public class Chunk : IObjectPoolItem
         var trans = dot.go.transform;
         trans.localScale = new Vector3(size, size, 1);
 
-        for (int col = dot.Col; col <= dot.Col + size; col++)
+        for (int col = dot.Col; col < dot.Col + size; col++)
         {
-            for (int row = dot.Row; row <= dot.Row + 2; row++)
+            for (int row = dot.Row; row < dot.Row + size; row++)
             {
                 if (col == dot.Col && row == dot.Row)
                 {

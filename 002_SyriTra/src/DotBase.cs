@@ -572,9 +572,9 @@ public class DotBase : IObjectPoolItem
                               //以当前点为基准匹配组合句子 下方
                               index = 0;
                               isSuccess = true;
-                              // The column span runs over rows Row - subIndex upward, while the
-                              // sentence index starts at 0 at the lowest row.
-                              for (int i = Row - subIndex; i < Row - subIndex + sentences.Count; i++)
+                              // The column is read downward: rows grow upward, so the sentence
+                              // starts subIndex rows above this dot.
+                              for (int i = Row + subIndex; i > Row + subIndex - sentences.Count; i--)
                               {
                                         if (!cur.isVaild(i, this.Col))
                                         {
@@ -613,10 +613,9 @@ public class DotBase : IObjectPoolItem
                               //匹配上了 开始处理竖着组合句子
                               if (isSuccess)
                               {
-                                        // The vertical case passes subIndex + 1 as moveNum, not
-                                        // subIndex, so its effect lands one tile further down than
-                                        // the horizontal one.
-                                        GroupSentenceSuccess(UIJoystick.MoveDirection.down, subIndex + 1, sentences.Count, s.entityId, Row - subIndex, Row - subIndex + sentences.Count, cur);
+                                        // The effect starts at the top word, subIndex rows above
+                                        // this dot, and grows down over the span.
+                                        GroupSentenceSuccess(UIJoystick.MoveDirection.down, -subIndex, sentences.Count, s.entityId, Row + subIndex - sentences.Count + 1, Row + subIndex + 1, cur);
                                         return;
                               }
                     }
@@ -628,18 +627,20 @@ public class DotBase : IObjectPoolItem
           /// </summary>
           private void ReleaseDots(int startIndex, int endIndex, bool isFromLeft, Chunk chunk)
           {
+                    // This dot lies in the span, and releasing it clears its Row and Col.
+                    int row = Row, col = Col;
                     if (isFromLeft)
                     {
                               for (int i = startIndex; i < endIndex; i++)
                               {
-                                        chunk.ReleaseDot(chunk.GetDot(Row, i));
+                                        chunk.ReleaseDot(chunk.GetDot(row, i));
                               }
                     }
                     else
                     {
                               for (int i = startIndex; i < endIndex; i++)
                               {
-                                        chunk.ReleaseDot(chunk.GetDot(i, Col));
+                                        chunk.ReleaseDot(chunk.GetDot(i, col));
                               }
                     }
           }

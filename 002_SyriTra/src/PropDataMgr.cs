@@ -144,8 +144,11 @@ public class PropDataMgr : IDisposable
             }
         }
 
-        // Sends null as user data, so listeners get no item id for this refresh.
-        GameEntry.Event.SendImmediately(EventId.UpDataBackPack, null);
+        // Sends the new total held for this id, as a pickup does.
+        PropItemEvent ee = GameEntry.Event.GetUserData<PropItemEvent>();
+        ee.ItemId = e.ItemId;
+        ee.ItemCount = GetItemCountWithID(e.ItemId);
+        GameEntry.Event.SendImmediately(EventId.UpDataBackPack, ee);
     }
 
     /// <summary>
@@ -231,9 +234,8 @@ public class PropDataMgr : IDisposable
             else
             {
                 // Worked example: with SuperpositionUP 5 and 7 held, 5 - 7 % 5 = 3 fits in the
-                // partial slot. When the count is an exact multiple this gives a full 5, on top of
-                // otherGrid.
-                int currenGird = entity.SuperpositionUP - propDic[itemId] % entity.SuperpositionUP;
+                // partial slot. When the count is an exact multiple there is no partial slot: 0.
+                int currenGird = (entity.SuperpositionUP - propDic[itemId] % entity.SuperpositionUP) % entity.SuperpositionUP;
                 int otherGrid = ((ConstCount - total) * entity.SuperpositionUP);
                 remain = currenGird + otherGrid;
             }

@@ -150,7 +150,8 @@ public class PropDragItem : MonoBehaviour, IBeginDragHandler, IEndDragHandler, I
                 for (int j = x1; j <= x2; j++)
                 {
                     DotBase dot = chunk.GetDot(i, j);
-                    if (dot != null && (int)dot.MyType == entity.WordType)
+                    // The drop cell's dot is left out: AddDot below replaces it with the item's word.
+                    if (dot != null && (int)dot.MyType == entity.WordType && (i, j) != chunk.GetRowAndCol(pointPos))
                     {
                         validArea.Add(dot);
                     }
@@ -179,6 +180,9 @@ public class PropDragItem : MonoBehaviour, IBeginDragHandler, IEndDragHandler, I
             e.ItemCount = count;
             GameEntry.Event.SendImmediately(EventId.DropPropt, e);
             Debug.Log($"丢弃道具{e.ItemId},数量{e.ItemCount}");
+            // The dropped item lies on the map again, in the cell it was let go over, to be picked up as before.
+            (int row, int col) = GameEntry.ChunkList.CurrentChunk.GetRowAndCol(pointPos);
+            GameEntry.ChunkList.CurrentChunk.AddDot(GameEntry.DataTable.WordItemDB.GetEntity(propId).WordID, (int)Data.PB.LevelGrid.Types.WordType.Item, propId, row, col);
         }
         else
         {

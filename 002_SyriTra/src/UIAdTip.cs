@@ -36,6 +36,7 @@ public class UIAdTip : GF.UI.UIFormBase
     private void LoadAd()
     {
         Debug.Log("观看广告");
+        SyriTra.GameEntry.Sdk.ShowVideoAd(SyriTra.GameEntry.Sdk.GetVideoAdReadyName());
         Close();
     }
 }

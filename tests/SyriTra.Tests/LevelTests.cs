@@ -75,6 +75,25 @@ namespace SyriTra.Tests
         }
 
         [Fact]
+        public void EffectsFlashAndWobbleTheMarkerAndSlideTheCompleteBannerAway()
+        {
+            var play = AtTask();
+            var marker = GameObject.Find("dest_point(Clone)");
+            var alpha = marker.GetComponent<SpriteRenderer>().color.a;
+            play.Do("wait 0.5");
+            Assert.True(marker.GetComponent<SpriteRenderer>().color.a < alpha);
+            Assert.NotEqual(0f, marker.transform.eulerAngles.z);
+            play.Do("joystick 1 0 0.4");
+            var banner = GameObject.Find("UIRoot/UIWordFlowTaskEnd(Clone)/Complete").transform;
+            var x = banner.localPosition.x;
+            play.Do("wait 1");
+            Assert.True(banner.localPosition.x < x - 500);
+            play.Do("wait 1.1");
+            Assert.False(GameEntry.UI.IsExists(UIFormId.UIWordFlowTaskEnd));
+            play.NoScriptFailed();
+        }
+
+        [Fact]
         public void JoystickWalksOneCellAtATimeShowsItsArrowAndWallsBlock()
         {
             var play = Play.Level(1).Do("click btn_jump", "wait 0.2", "joystick 0 1 0.4");

@@ -48,6 +48,7 @@ namespace SyriTra.Tests
             play.Do("click btn_help", "click SetButton");
             Assert.Contains("UIWordSetting(Clone)", play.Screen());
             play.Do("click btn_read");
+            Assert.True(Play.Playing("Sound/UI/btn_click"));
             var screen = play.Screen();
             Assert.Contains("UIWordSelectLevel(Clone)", screen);
             Assert.DoesNotContain("UIWordMain", screen);

@@ -37,6 +37,18 @@ namespace SyriTra.Tests
         public static Play Level(int n, string dataDir = null) =>
             new Play("game", dataDir).Do("wait 3", "click btn_read", $"click UI_WordSelectLevelItem(Clone) {n}", "wait 3");
 
+        /// <summary>Boots with levels 1 to 3 won (as their win forms record it: levels 1 and 2, then level 3 once the
+        /// picker has moved on to the second group) and starts that group's second level, level 4; its map is loaded.</summary>
+        public static Play Level4(string dataDir = null)
+        {
+            var play = new Play("game", dataDir).Do("wait 3");
+            SyriTra.GameEntry.SelectLevelManage.ChangeLevel();
+            SyriTra.GameEntry.SelectLevelManage.ChangeLevel();
+            play.Do("click btn_read", "click NextButton");
+            SyriTra.GameEntry.SelectLevelManage.ChangeLevel();
+            return play.Do("click BackButton", "click btn_read", "click UI_WordSelectLevelItem(Clone) 2", "wait 3");
+        }
+
         /// <summary>The cell the player stands in (column, row).</summary>
         public static Vector2Int PlayerCell => new Vector2Int(SyriTra.GameEntry.Fight.Player.Col, SyriTra.GameEntry.Fight.Player.Row);
 

@@ -66,6 +66,7 @@ namespace GFScripts.WordGame
             // carries over.
             var entity = GameEntry.DataTable.WordTaskDB.GetEntity(taskID);
             _currentTaskData.IsComplete = false;
+            _currentTaskData.TempComplete = false;
             _currentTaskData.TaskID = entity.Id;
             _currentTaskData.TaskName = entity.Name;
             _currentTaskData.TaskDesc = entity.Desc;
