@@ -51,7 +51,6 @@ namespace UnityEngine
         }
         public static Shader Find(string name) => new Shader { name = name };
     }
-    public class ShaderVariantCollection : Object { public void WarmUp() { } }
     public class Material : Object
     {
         readonly Dictionary<int, object> m_Props = new Dictionary<int, object>();
@@ -60,7 +59,6 @@ namespace UnityEngine
         internal Material() { }
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
-        public Texture mainTexture { get; set; }
         public void SetFloat(string n, float v) => m_Props[Shader.PropertyToID(n)] = v;
         public void SetFloat(int id, float v) => m_Props[id] = v;
         public float GetFloat(string n) => GetFloat(Shader.PropertyToID(n));
@@ -69,8 +67,6 @@ namespace UnityEngine
         public void SetInt(int id, int v) => SetFloat(id, v);
         public void SetColor(string n, Color v) => m_Props[Shader.PropertyToID(n)] = v;
         public void SetColor(int id, Color v) => m_Props[id] = v;
-        public Color GetColor(int id) => m_Props.TryGetValue(id, out var v) && v is Color c ? c : default;
-        public void SetTexture(string n, Texture t) => m_Props[Shader.PropertyToID(n)] = t;
         public bool HasProperty(string n) => m_Props.ContainsKey(Shader.PropertyToID(n));
         public bool HasProperty(int id) => m_Props.ContainsKey(id);
     }
@@ -92,7 +88,6 @@ namespace UnityEngine
             return list.ToArray();
         }
         public static AsyncOperation UnloadUnusedAssets() => AsyncOperation.Done();
-        public static void UnloadAsset(Object assetToUnload) { }
         internal static void Reset() => AssetStore.Clear();
     }
 
@@ -193,7 +188,6 @@ namespace UnityEngine
             if (dir == null) { Debug.LogError($"Unable to open archive file: {path}"); return null; }
             return s_Loaded[bundleName] = new AssetBundle { m_Dir = dir, name = bundleName };
         }
-        public static AssetBundleCreateRequest LoadFromFileAsync(string path) => new AssetBundleCreateRequest(LoadFromFile(path));
 
         public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
         public T LoadAsset<T>(string name) where T : Object => LoadAsset(name, typeof(T)) as T;
@@ -225,7 +219,6 @@ namespace UnityEngine
                 if (AssetStore.Load(m_Dir, Path.GetRelativePath(m_Dir, f), typeof(T)) is T t) list.Add(t);
             return list.ToArray();
         }
-        public void Unload(bool unloadAllLoadedObjects) { s_Loaded.Remove(name); m_Destroyed = true; }
     }
 
     public class AsyncOperation : YieldInstruction
@@ -239,10 +232,5 @@ namespace UnityEngine
         public event Action<AsyncOperation> completed;
         internal void Complete() { m_Done = true; completed?.Invoke(this); }
         internal static AsyncOperation Done() { var op = new AsyncOperation(); op.m_Done = true; return op; }
-    }
-    public sealed class AssetBundleCreateRequest : AsyncOperation
-    {
-        internal AssetBundleCreateRequest(AssetBundle bundle) { assetBundle = bundle; m_Done = true; }
-        public AssetBundle assetBundle { get; }
     }
 }

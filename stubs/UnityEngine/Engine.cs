@@ -271,12 +271,8 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1;
         public static float deltaTime => Engine.FrameTime * timeScale;
         public static float unscaledDeltaTime => Engine.FrameTime;
-        public static float smoothDeltaTime => deltaTime;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float time => (float)s_Time;
-        public static float unscaledTime => (float)s_Unscaled;
         public static float realtimeSinceStartup => (float)s_Unscaled;
-        public static float timeSinceLevelLoad => (float)s_Time;
         public static int frameCount { get; private set; }
         internal static void Advance() { frameCount++; s_Time += deltaTime; s_Unscaled += Engine.FrameTime; }
         internal static void Reset() { s_Time = s_Unscaled = 0; frameCount = 0; timeScale = 1; }

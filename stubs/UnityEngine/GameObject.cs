@@ -158,11 +158,5 @@ namespace UnityEngine
             foreach (var go in Engine.AllSceneObjects()) if (go.name == name && go.activeInHierarchy) return go;
             return null;
         }
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (var go in Engine.AllSceneObjects()) if (go.tag == tag && go.activeInHierarchy) return go;
-            return null;
-        }
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
     }
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
         [SerializeField] string m_Name;
 
         public virtual string name { get => m_Name; set => m_Name = value; }
-        public int GetInstanceID() => m_InstanceId;
 
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_Destroyed;
         public static implicit operator bool(Object o) => !IsNull(o);

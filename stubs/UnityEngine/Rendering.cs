@@ -8,14 +8,9 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         [SerializeField] bool m_Orthographic = true;
-        [SerializeField] float m_OrthographicSize = 5, m_FieldOfView = 60, m_NearClipPlane = 0.3f, m_FarClipPlane = 1000, m_Depth;
-        public bool orthographic { get => m_Orthographic; set => m_Orthographic = value; }
-        public float orthographicSize { get => m_OrthographicSize; set => m_OrthographicSize = value; }
-        public float fieldOfView { get => m_FieldOfView; set => m_FieldOfView = value; }
-        public float nearClipPlane { get => m_NearClipPlane; set => m_NearClipPlane = value; }
+        [SerializeField] float m_OrthographicSize = 5, m_FieldOfView = 60, m_FarClipPlane = 1000, m_Depth;
         public float farClipPlane { get => m_FarClipPlane; set => m_FarClipPlane = value; }
         public float depth { get => m_Depth; set => m_Depth = value; }
-        public int cullingMask { get; set; } = -1;
         public float aspect => (float)Screen.width / Screen.height;
         public int pixelWidth => Screen.width;
         public int pixelHeight => Screen.height;
@@ -30,7 +25,6 @@ namespace UnityEngine
                 return list.ToArray();
             }
         }
-        public static int allCamerasCount => allCameras.Length;
         public static Camera main => Array.Find(allCameras, c => c.CompareTag("MainCamera"));
 
         float HalfHeight(float distance) => m_Orthographic ? m_OrthographicSize : distance * Mathf.Tan(m_FieldOfView * 0.5f * Mathf.Deg2Rad);
@@ -60,14 +54,11 @@ namespace UnityEngine
         [SerializeField] Vector4 m_LightmapScaleOffset = new Vector4(1, 1, 0, 0);
         [SerializeField] Material[] m_Materials = new Material[0];
         public bool enabled { get => m_Enabled; set => m_Enabled = value; }
-        public bool isVisible => m_Enabled && gameObject.activeInHierarchy;
         public int sortingLayerID { get => m_SortingLayerID; set => m_SortingLayerID = value; }
-        public string sortingLayerName { get => SortingLayer.IDToName(m_SortingLayerID); set => m_SortingLayerID = SortingLayer.NameToID(value); }
         public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
         public int lightmapIndex { get => m_LightmapIndex; set => m_LightmapIndex = value; }
         public Vector4 lightmapScaleOffset { get => m_LightmapScaleOffset; set => m_LightmapScaleOffset = value; }
         public bool isPartOfStaticBatch { get; internal set; }
-        public Material sharedMaterial { get => m_Materials.Length > 0 ? m_Materials[0] : null; set => m_Materials = new[] { value }; }
         public Material material
         {
             get
@@ -77,11 +68,9 @@ namespace UnityEngine
             }
             set => m_Materials = new[] { value };
         }
-        public Material[] sharedMaterials { get => m_Materials; set => m_Materials = value; }
         public Material[] materials { get => m_Materials; set => m_Materials = value; }
     }
     public class MeshRenderer : Renderer { }
-    public class MeshFilter : Component { public Mesh sharedMesh { get; set; } public Mesh mesh { get; set; } }
     public enum SpriteDrawMode { Simple, Sliced, Tiled }
     public class SpriteRenderer : Renderer
     {
@@ -93,8 +82,6 @@ namespace UnityEngine
         public Color color { get => m_Color; set => m_Color = value; }
         public Vector2 size { get => m_Size; set => m_Size = value; }
         public SpriteDrawMode drawMode { get => m_DrawMode; set => m_DrawMode = value; }
-        public bool flipX { get; set; }
-        public bool flipY { get; set; }
     }
 
     public struct SortingLayer
@@ -106,7 +93,6 @@ namespace UnityEngine
             if (i < 0) { s_Names.Add(name); i = s_Names.Count - 1; }
             return i;
         }
-        public static string IDToName(int id) => id >= 0 && id < s_Names.Count ? s_Names[id] : "";
     }
 
     public class Collider2D : Behaviour { }
@@ -115,58 +101,44 @@ namespace UnityEngine
     {
         [SerializeField] Vector2[] m_Points = new Vector2[0];
         public Vector2[] points { get => m_Points; set => m_Points = value; }
-        public int pathCount => 1;
-        public Vector2[] GetPath(int index) => m_Points;
-        public void SetPath(int index, Vector2[] pts) => m_Points = pts;
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
     public sealed class Canvas : Behaviour
     {
         [SerializeField] int m_SortingOrder;
-        [SerializeField] bool m_OverrideSorting;
         public int sortingOrder { get => m_SortingOrder; set => m_SortingOrder = value; }
-        public bool overrideSorting { get => m_OverrideSorting; set => m_OverrideSorting = value; }
         public int sortingLayerID { get; set; }
-        public RenderMode renderMode { get; set; } = RenderMode.ScreenSpaceCamera;
-        public Camera worldCamera { get; set; }
     }
     public sealed class CanvasGroup : Behaviour
     {
         [SerializeField] float m_Alpha = 1;
-        [SerializeField] bool m_Interactable = true, m_BlocksRaycasts = true;
+        [SerializeField] bool m_Interactable = true;
         public float alpha { get => m_Alpha; set => m_Alpha = Mathf.Clamp01(value); }
         public bool interactable { get => m_Interactable; set => m_Interactable = value; }
-        public bool blocksRaycasts { get => m_BlocksRaycasts; set => m_BlocksRaycasts = value; }
-        public bool ignoreParentGroups { get; set; }
     }
 
     /// <summary>Plays nothing: it records the clip and whether it is playing (a one-shot lasts its clip's length).</summary>
     public sealed class AudioSource : Behaviour
     {
         [SerializeField] AudioClip m_Clip;
-        [SerializeField] bool m_Loop, m_Mute, m_PlayOnAwake = true;
-        [SerializeField] float m_Volume = 1, m_Pitch = 1;
+        [SerializeField] bool m_Loop, m_PlayOnAwake = true;
+        [SerializeField] float m_Volume = 1;
         double m_StartTime = double.NegativeInfinity;
         bool m_Playing;
         public AudioClip clip { get => m_Clip; set => m_Clip = value; }
         public bool loop { get => m_Loop; set => m_Loop = value; }
-        public bool mute { get => m_Mute; set => m_Mute = value; }
         public bool playOnAwake { get => m_PlayOnAwake; set => m_PlayOnAwake = value; }
         public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
-        public float pitch { get => m_Pitch; set => m_Pitch = value; }
         public float time => m_Playing ? (float)(Time.s_Time - m_StartTime) : 0;
         public bool isPlaying => m_Playing && m_Clip != null && (m_Loop || Time.s_Time - m_StartTime < m_Clip.length);
         public void Play() { m_Playing = true; m_StartTime = Time.s_Time; }
         public void Stop() { m_Playing = false; }
         public void Pause() { m_Playing = false; }
-        public void PlayOneShot(AudioClip c, float volumeScale = 1) { }
     }
 
     public sealed class LightmapData
     {
         public Texture2D lightmapColor { get; set; }
-        public Texture2D lightmapDir { get; set; }
     }
     public static class LightmapSettings
     {
@@ -192,12 +164,6 @@ namespace UnityEngine
             if (cam == null) { worldPoint = new Vector3(screenPoint.x, screenPoint.y, rect != null ? rect.position.z : 0); return true; }
             var depth = rect != null ? Vector3.Dot(rect.position - cam.transform.position, cam.transform.forward) : 0;
             worldPoint = cam.ScreenToWorldPoint(new Vector3(screenPoint.x, screenPoint.y, depth));
-            return true;
-        }
-        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
-        {
-            ScreenPointToWorldPointInRectangle(rect, screenPoint, cam, out var w);
-            localPoint = rect.InverseTransformPoint(w);
             return true;
         }
         public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint) =>

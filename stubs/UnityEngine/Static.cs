@@ -19,7 +19,6 @@ namespace UnityEngine
         }
         public static void Log(object message) => Write(LogType.Log, message?.ToString() ?? "Null");
         public static void Log(object message, Object context) => Log(message);
-        public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
         public static void LogWarning(object message) => Write(LogType.Warning, message?.ToString() ?? "Null");
         public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
@@ -27,7 +26,6 @@ namespace UnityEngine
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
         public static void LogException(Exception e) => Write(LogType.Exception, e.ToString());
-        public static void DrawLine(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
     }
 
     public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, UpArrow = 273, DownArrow, RightArrow, LeftArrow }
@@ -42,7 +40,7 @@ namespace UnityEngine
     /// <summary>Keys and the pointer come from the host's typed commands; key presses last one frame.</summary>
     public static class Input
     {
-        static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>(), s_Held = new HashSet<KeyCode>(), s_Up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
         static readonly List<Touch> s_Touches = new List<Touch>();
         public static bool multiTouchEnabled { get; set; } = true;
         public static Vector3 mousePosition { get; set; }
@@ -53,12 +51,9 @@ namespace UnityEngine
             return s_Touches[index];
         }
         public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
-        public static bool GetKey(KeyCode key) => s_Held.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
-        public static bool GetMouseButton(int button) => false;
 
-        /// <summary>The host's key command: down this frame, up the next.</summary>
-        public static void PressKey(KeyCode key) { s_Down.Add(key); s_Held.Add(key); }
+        /// <summary>The host's key command: down for this frame.</summary>
+        public static void PressKey(KeyCode key) => s_Down.Add(key);
         /// <summary>The host's touch: one touch held with the given movement for this frame.</summary>
         public static void SetTouch(Vector2 position, Vector2 delta, TouchPhase phase)
         {
@@ -68,8 +63,6 @@ namespace UnityEngine
         }
         internal static void EndFrame()
         {
-            foreach (var k in s_Down) { s_Held.Remove(k); s_Up.Add(k); }
-            if (s_Down.Count == 0) s_Up.Clear();
             s_Down.Clear();
             s_Touches.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
         }
@@ -77,9 +70,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; private set; } = 1920;
-        public static int height { get; private set; } = 1080;
-        public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
+        public static int width => 1920;
+        public static int height => 1080;
     }
 
     public enum RuntimePlatform { LinuxPlayer = 13, Android = 11, IPhonePlayer = 8 }
@@ -91,15 +83,7 @@ namespace UnityEngine
         internal static void Raise(string text, LogType type) => logMessageReceived?.Invoke(text, "", type);
 
         public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
         public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static string version => "1.0";
-        public static int targetFrameRate { get; set; } = 30;
-        public static bool runInBackground { get; set; }
-        /// <summary>The output's folder, where the game's Assets are copied.</summary>
-        public static string dataPath => AppContext.BaseDirectory;
-        public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "Assets", "StreamingAssets");
         /// <summary>SYRITRA_DATA_DIR when set (tests use a temp folder), else the user's data folder.</summary>
         public static string persistentDataPath
         {

@@ -26,7 +26,6 @@ namespace UnityEngine.Animations
 
         public bool constraintActive { get; set; }
         public Vector3 translationAtRest { get; set; }
-        public int sourceCount => m_Sources.Count;
         public Vector3[] translationOffsets { get => (Vector3[])m_TranslationOffsets.Clone(); set => m_TranslationOffsets = Fit(value); }
         public Vector3[] rotationOffsets { get => (Vector3[])m_RotationOffsets.Clone(); set => m_RotationOffsets = Fit(value); }
 

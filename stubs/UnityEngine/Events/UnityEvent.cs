@@ -11,7 +11,6 @@ namespace UnityEngine.Events
     [Serializable]
     public abstract class UnityEventBase
     {
-        public int GetPersistentEventCount() => 0;
     }
 
     [Serializable]

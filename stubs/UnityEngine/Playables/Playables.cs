@@ -145,7 +145,6 @@ namespace UnityEngine.Playables
         }
 
         public void SetGenericBinding(Object key, Object value) => m_Bindings[key] = value;
-        public Object GetGenericBinding(Object key) => m_Bindings.TryGetValue(key, out var v) ? v : null;
 
         void Build() { if (m_Root == null) m_Root = m_PlayableAsset.CreatePlayable(new PlayableGraph(), gameObject).m_Node ?? new PlayableNode(); }
 
