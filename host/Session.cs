@@ -62,9 +62,7 @@ namespace SyriTra.Host
         /// <summary>Holds the on-screen joystick in a direction for a time, then lets go (one frame more).</summary>
         void Joystick(Vector2 direction, float seconds)
         {
-            ETCJoystick stick = null;
-            foreach (var go in Engine.AllSceneObjects())
-                if (go.activeInHierarchy && go.GetComponent<ETCJoystick>() != null) stick = go.GetComponent<ETCJoystick>();
+            var stick = Shown<ETCJoystick>(null, 0)?.GetComponent<ETCJoystick>();
             if (stick == null) { m_Out.WriteLine("no joystick is shown"); return; }
             stick.onMoveStart.Invoke();
             for (int i = Math.Max(1, Frames(seconds)); i > 0; i--)
@@ -76,14 +74,20 @@ namespace SyriTra.Host
             Engine.Step();
         }
 
-        /// <summary>Clicks the shown object of that name that takes clicks (a button): the n-th one from the top of the
-        /// screen print when n is given, else the last (top-most).</summary>
-        void Click(string name, int n)
+        /// <summary>The shown object (of that name, when one is given) with a T: the n-th from the top of the screen print
+        /// when n is given, else the last (top-most); null when there is none.</summary>
+        static GameObject Shown<T>(string name, int n)
         {
             var found = new List<GameObject>();
             foreach (var go in Engine.AllSceneObjects())
-                if (go.name == name && go.activeInHierarchy && go.GetComponent<IPointerClickHandler>() != null) found.Add(go);
-            var target = n > 0 ? (n <= found.Count ? found[n - 1] : null) : (found.Count > 0 ? found[found.Count - 1] : null);
+                if ((name == null || go.name == name) && go.activeInHierarchy && go.GetComponent<T>() != null) found.Add(go);
+            return n > 0 ? (n <= found.Count ? found[n - 1] : null) : (found.Count > 0 ? found[found.Count - 1] : null);
+        }
+
+        /// <summary>Clicks the shown object of that name that takes clicks (a button), picked as <see cref="Shown{T}"/> does.</summary>
+        void Click(string name, int n)
+        {
+            var target = Shown<IPointerClickHandler>(name, n);
             if (target == null) { m_Out.WriteLine($"no button named '{name}' is shown"); return; }
             var data = new PointerEventData(EventSystem.current) { pointerPress = target };
             ExecuteEvents.Execute(target, data, ExecuteEvents.pointerDownHandler);
@@ -96,10 +100,7 @@ namespace SyriTra.Host
         /// one frame of dragging follows, and it is let go at the cell's point on the screen (one frame each).</summary>
         void Drag(string name, int n, int col, int row)
         {
-            var found = new List<GameObject>();
-            foreach (var go in Engine.AllSceneObjects())
-                if (go.name == name && go.activeInHierarchy && go.GetComponent<IDragHandler>() != null) found.Add(go);
-            var target = n > 0 ? (n <= found.Count ? found[n - 1] : null) : (found.Count > 0 ? found[found.Count - 1] : null);
+            var target = Shown<IDragHandler>(name, n);
             var chunk = SyriTra.GameEntry.ChunkList?.CurrentChunk;
             if (target == null || chunk == null) { m_Out.WriteLine(target == null ? $"no draggable object named '{name}' is shown" : "no map is shown"); return; }
             Vector2 point = Camera.main.WorldToScreenPoint(chunk.GetPos(row, col) + new Vector3(0.22f, 0.22f, 0));

@@ -145,20 +145,20 @@ public class PropDragItem : MonoBehaviour, IBeginDragHandler, IEndDragHandler, I
             int x2 = int.Parse(end[0]);
             int y1 = int.Parse(start[1]);
             int y2 = int.Parse(end[1]);
+            (int row, int col) = chunk.GetRowAndCol(pointPos);
             for (int i = y1; i <= y2; i++)
             {
                 for (int j = x1; j <= x2; j++)
                 {
                     DotBase dot = chunk.GetDot(i, j);
                     // The drop cell's dot is left out: AddDot below replaces it with the item's word.
-                    if (dot != null && (int)dot.MyType == entity.WordType && (i, j) != chunk.GetRowAndCol(pointPos))
+                    if (dot != null && (int)dot.MyType == entity.WordType && (i, j) != (row, col))
                     {
                         validArea.Add(dot);
                     }
                 }
             }
 
-            (int row, int col) = chunk.GetRowAndCol(pointPos);
             // The item's word is placed at the drop cell. After DelayTime, that dot and every
             // in-area dot of matching WordType are released together.
             chunk.AddDot(entity.WordID, entity.WordType, 0, row, col);

@@ -125,9 +125,14 @@ namespace UnityEngine
             var slash = path.LastIndexOf('/');
             var dir = slash < 0 ? (Directory.Exists(root) ? root : null) : FindDirectory(root, path.Substring(0, slash));
             if (dir == null) return null;
-            var name = path.Substring(slash + 1);
+            return PickFile(Directory.GetFiles(dir), path.Substring(slash + 1));
+        }
+
+        /// <summary>The file named exactly so, else the first one named so without its extension (case ignored).</summary>
+        internal static string PickFile(string[] files, string name)
+        {
             string hit = null;
-            foreach (var f in Directory.GetFiles(dir))
+            foreach (var f in files)
             {
                 var fn = Path.GetFileName(f);
                 if (string.Equals(fn, name, StringComparison.OrdinalIgnoreCase)) return f;
@@ -196,15 +201,8 @@ namespace UnityEngine
             var file = Find(name);
             return file == null ? null : AssetStore.Load(m_Dir, Path.GetRelativePath(m_Dir, file), type);
         }
-        string Find(string name)
-        {
-            var n = Path.GetFileName(name.Replace('\\', '/'));
-            foreach (var f in Directory.GetFiles(m_Dir, "*", SearchOption.AllDirectories))
-                if (string.Equals(Path.GetFileName(f), n, StringComparison.OrdinalIgnoreCase)) return f;
-            foreach (var f in Directory.GetFiles(m_Dir, "*", SearchOption.AllDirectories))
-                if (string.Equals(Path.GetFileNameWithoutExtension(f), n, StringComparison.OrdinalIgnoreCase)) return f;
-            return null;
-        }
+        string Find(string name) =>
+            AssetStore.PickFile(Directory.GetFiles(m_Dir, "*", SearchOption.AllDirectories), Path.GetFileName(name.Replace('\\', '/')));
         public bool Contains(string name) => Find(name) != null;
         public string[] GetAllAssetNames()
         {
