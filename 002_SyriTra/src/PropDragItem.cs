@@ -180,9 +180,6 @@ public class PropDragItem : MonoBehaviour, IBeginDragHandler, IEndDragHandler, I
             e.ItemCount = count;
             GameEntry.Event.SendImmediately(EventId.DropPropt, e);
             Debug.Log($"丢弃道具{e.ItemId},数量{e.ItemCount}");
-            // The dropped item lies on the map again, in the cell it was let go over, to be picked up as before.
-            (int row, int col) = GameEntry.ChunkList.CurrentChunk.GetRowAndCol(pointPos);
-            GameEntry.ChunkList.CurrentChunk.AddDot(GameEntry.DataTable.WordItemDB.GetEntity(propId).WordID, (int)Data.PB.LevelGrid.Types.WordType.Item, propId, row, col);
         }
         else
         {

@@ -115,25 +115,24 @@ namespace SyriTra.Tests
         }
 
         [Fact]
-        public void DraggingAStoneOntoTheRiverFillsItAndOntoAnEmptyCellDropsItBackOnTheMap()
+        public void DraggingAStackOntoAnEmptyCellDiscardsItAndAStoneOntoTheRiverFillsIt()
         {
             var play = OnFarShore().Do("joystick 1 0 0.2", "wait 0.3", "joystick 1 0 0.2", "wait 2.5");
+            Assert.Equal(new[] { "2" }, Bag(play));
+            play.Do("drag GridImage(Clone) 1 3 3");
+            Assert.Empty(Bag(play));
+            Assert.DoesNotContain("stone(Clone)", play.Screen());
+            GiveStones(1);
             play.Do("drag GridImage(Clone) 1 5 1");
             var screen = play.Screen();
             Assert.Contains("stone(Clone)  sprite Word/stone at (2.20, 0.44, 0.00)", screen);
             Assert.DoesNotContain("water(Clone)  sprite Word/water at (2.20, 0.44, 0.00)", screen);
             Assert.Contains("water(Clone)  sprite Word/water at (2.20, 0.88, 0.00)", screen);
-            Assert.Equal(new[] { "1" }, Bag(play));
+            Assert.Empty(Bag(play));
             play.Do("wait 1");
             screen = play.Screen();
             Assert.DoesNotContain("water(Clone)", screen);
             Assert.DoesNotContain("stone(Clone)", screen);
-            play.Do("drag GridImage(Clone) 1 3 3");
-            Assert.Empty(Bag(play));
-            Assert.Contains("stone(Clone)  sprite Word/stone at (1.32, 1.32, 0.00)", play.Screen());
-            play.Do("joystick 0 1 0.2", "wait 0.3", "joystick 0 1 0.2", "wait 1.5");
-            Assert.Equal(new[] { "1" }, Bag(play));
-            play.Do("joystick 0 -1 0.2", "wait 0.3", "joystick 0 -1 0.2", "wait 0.3");
             play.Do("joystick 1 0 0.2", "wait 0.3", "joystick 1 0 0.2", "wait 0.3", "joystick 1 0 0.2", "wait 0.5");
             Assert.Equal(new Vector2Int(6, 1), Play.PlayerCell);
             Assert.Contains("UIWordResultWin(Clone)", play.Screen());
@@ -207,7 +206,7 @@ namespace SyriTra.Tests
             GiveStones(1);
             play.Do("drag GridImage(Clone) 1 5 1");
             Assert.Empty(Bag(play));
-            Assert.Contains("stone(Clone)  sprite Word/stone at (2.20, 0.44, 0.00)", play.Screen());
+            Assert.DoesNotContain("stone(Clone)", play.Screen());
             play.NoScriptFailed();
         }
     }
