@@ -106,7 +106,8 @@ public class SdkManager
         if (UUID.StartsWith("UUID::"))
         {
             UUID = value;
-            SendCustomEvent(SDKEventID.Login, "UUID", value);
+            // The analytics login event carries the generated id, not the new one.
+            SendCustomEvent(SDKEventID.Login, "UUID", _uuid);
         }
         var eventData = GameEntry.Event.GetUserData<CommonEvent>();
         eventData.StringValue = value;

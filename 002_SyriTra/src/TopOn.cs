@@ -5,7 +5,6 @@ using Framework.Timer;
 using SyriTra;
 
 /// <summary>
-/// Has no state; the constructor ignores its component.
 /// Joins the ad SDK's rewarded video to SdkManager: ready videos, show requests and closed videos.
 /// </summary>
 public class TopOn

@@ -19,7 +19,7 @@ namespace SyriTra.Tests
             Assert.Equal("syritra-local", Tracking.Instance.AppKey);
             Assert.Equal(new[] { deviceId }, Tracking.Instance.Logins);
             Assert.Equal(deviceId, GameEntry.Sdk.UUID);
-            Assert.Equal(deviceId, Assert.Single(Events("Login")).extra["UUID"]);
+            Assert.StartsWith("UUID::", Assert.Single(Events("Login")).extra["UUID"]);
             Assert.Empty(Assert.Single(Events("EnterGame")).extra);
 
             VideoAdResult result = null;
@@ -51,11 +51,12 @@ namespace SyriTra.Tests
             Assert.Single(Events("Login"));
 
             GameEntry.Event.SendImmediately((int)EventEnum.on_sdk_logout);
-            Assert.StartsWith("UUID::", GameEntry.Sdk.UUID);
+            var generated = GameEntry.Sdk.UUID;
+            Assert.StartsWith("UUID::", generated);
             Assert.Contains("startBtn", play.Screen());
             GameEntry.Sdk.SetCustomUUID("third");
             Assert.Equal("third", GameEntry.Sdk.UUID);
-            Assert.Equal("third", Events("Login")[1].extra["UUID"]);
+            Assert.Equal(generated, Events("Login")[1].extra["UUID"]);
             Assert.DoesNotContain("startBtn", play.Screen());
             play.NoScriptFailed();
         }
