@@ -23,12 +23,8 @@ namespace Framework
 
 namespace Framework.Timer
 {
-    /// <summary>A countdown the owner advances by hand.</summary>
+    /// <summary>The game imports this namespace; nothing calls into it.</summary>
     public sealed class Countdown
     {
-        public float Remaining { get; private set; }
-        public Countdown(float seconds) { Remaining = seconds; }
-        /// <summary>Advances by deltaTime; true once the time is up.</summary>
-        public bool Tick(float deltaTime) { Remaining -= deltaTime; return Remaining <= 0; }
     }
 }

@@ -133,10 +133,9 @@ namespace GF.Unity
 
 namespace GF.Utility.PlayerPref
 {
+    /// <summary>The game imports this namespace; nothing calls into it.</summary>
     public static class PlayerPrefUtility
     {
-        public static bool GetBool(string key, bool defaultValue = false) => PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0;
-        public static void SetBool(string key, bool value) => PlayerPrefs.SetInt(key, value ? 1 : 0);
     }
 }
 

@@ -1,5 +1,5 @@
 // Stand-in for the tracking SDK's Tracking singleton (global namespace): sends nothing anywhere; it records what
-// the game gives it (app key, channel, logins, custom events, ad clicks and ad shows) for tests to read. The device
+// the game gives it (app key, logins, custom events and ad shows) for tests to read. The device
 // id is generated from the machine and user names, so it is the same on every run. Engine.Reset starts a fresh record.
 using System;
 using System.Collections.Generic;
@@ -14,20 +14,16 @@ public class Tracking
 
     readonly List<string> m_Logins = new List<string>();
     readonly List<(string eventName, Dictionary<string, string> extra)> m_Events = new List<(string, Dictionary<string, string>)>();
-    readonly List<(string adPlatform, string adId)> m_AdClicks = new List<(string, string)>();
     readonly List<(string adPlatform, string adId, bool success)> m_AdShows = new List<(string, string, bool)>();
 
-    public bool Initialized { get; private set; }
     public string AppKey { get; private set; }
-    public string ChannelId { get; private set; }
     public IReadOnlyList<string> Logins => m_Logins;
     public IReadOnlyList<(string eventName, Dictionary<string, string> extra)> Events => m_Events;
-    public IReadOnlyList<(string adPlatform, string adId)> AdClicks => m_AdClicks;
     public IReadOnlyList<(string adPlatform, string adId, bool success)> AdShows => m_AdShows;
 
     public void init(string appKey, string channelId)
     {
-        AppKey = appKey; ChannelId = channelId; Initialized = true;
+        AppKey = appKey;
     }
 
     public string getDeviceId()
@@ -38,6 +34,6 @@ public class Tracking
 
     public void login(string accountId) => m_Logins.Add(accountId);
     public void setEvent(string eventName, Dictionary<string, string> extra) => m_Events.Add((eventName, extra));
-    public void setTrackAdClick(string adPlatform, string adId) => m_AdClicks.Add((adPlatform, adId));
+    public void setTrackAdClick(string adPlatform, string adId) { }
     public void setTrackAdShow(string adPlatform, string adId, bool success) => m_AdShows.Add((adPlatform, adId, success));
 }

@@ -67,8 +67,6 @@ namespace UnityEngine
         public void SetInt(int id, int v) => SetFloat(id, v);
         public void SetColor(string n, Color v) => m_Props[Shader.PropertyToID(n)] = v;
         public void SetColor(int id, Color v) => m_Props[id] = v;
-        public bool HasProperty(string n) => m_Props.ContainsKey(Shader.PropertyToID(n));
-        public bool HasProperty(int id) => m_Props.ContainsKey(id);
     }
 
     public static class Resources

@@ -146,8 +146,6 @@ namespace UnityEngine
             s_Invokes.Add(new InvokeEntry { Owner = mb, Method = method, Time = Time.s_Time + time, Repeat = repeat });
         internal static void CancelInvoke(MonoBehaviour mb, string method) =>
             s_Invokes.RemoveAll(e => e.Owner == (object)mb && (method == null || e.Method == method));
-        internal static bool IsInvoking(MonoBehaviour mb, string method) =>
-            s_Invokes.Exists(e => e.Owner == (object)mb && e.Method == method);
         static void RunInvokes()
         {
             foreach (var e in s_Invokes.ToArray())

@@ -1,20 +1,11 @@
 // Stand-in for the Unity engine (UnityEngine.SceneManagement): scenes are not written, so a load completes on the
 // next frame and, for a single load, destroys every root object that was not kept with DontDestroyOnLoad.
-using UnityEngine.Events;
-
 namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single, Additive }
 
-    public struct Scene
-    {
-        public string name { get; internal set; }
-    }
-
     public static class SceneManager
     {
-        static Scene s_Active = new Scene { name = "Main" };
-        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
@@ -24,19 +15,17 @@ namespace UnityEngine.SceneManagement
                 op.m_Progress = 0.9f;
                 if (!op.allowSceneActivation) return;
                 Engine.Updating -= Tick;
-                Finish(sceneName, mode);
+                Finish(mode);
                 op.Complete();
             }
             Engine.Updating += Tick;
             return op;
         }
-        static void Finish(string sceneName, LoadSceneMode mode)
+        static void Finish(LoadSceneMode mode)
         {
             if (mode == LoadSceneMode.Single)
                 foreach (var go in Engine.Roots())
                     if (!go.m_DontDestroy) Engine.DestroyNow(go);
-            s_Active = new Scene { name = sceneName };
-            sceneLoaded?.Invoke(s_Active, mode);
         }
     }
 }

@@ -51,11 +51,8 @@ namespace UnityEngine
             v = Quaternion.Inverse(m_LocalRotation) * (v - m_LocalPosition);
             return Div(v, m_LocalScale);
         }
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
         static Vector3 Div(Vector3 a, Vector3 b) => new Vector3(b.x != 0 ? a.x / b.x : 0, b.y != 0 ? a.y / b.y : 0, b.z != 0 ? a.z / b.z : 0);
 
-        public void Translate(Vector3 t, Space relativeTo = Space.Self) => position += relativeTo == Space.Self ? TransformDirection(t) : t;
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
         public void Rotate(Vector3 euler, Space relativeTo = Space.Self)
         {
             var q = Quaternion.Euler(euler);

@@ -25,8 +25,6 @@ namespace SyriTra
 
     public enum LayerType
     {
-        Default = 0,
-        UI = 5,
         DrawCoin = 8,
     }
 }
