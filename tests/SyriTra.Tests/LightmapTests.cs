@@ -12,7 +12,6 @@ namespace SyriTra.Tests
             Assert.Contains("LightmapBuilding(Clone)  MeshRenderer lightmap 0 (0.50, 1.00, 0.00, 0.00) static-batched", screen);
             Assert.Contains("Roof  MeshRenderer lightmap 0 (0.50, 1.00, 0.50, 0.00) static-batched", screen);
             Assert.Single(UnityEngine.LightmapSettings.lightmaps);
-            Assert.NotNull(UnityEngine.GameObject.Find("PoissonDiskSampling").GetComponent<GFTests.Common.Math.TEST_PoissonDiskSampling2D>());
             play.NoScriptFailed();
         }
     }

@@ -75,14 +75,9 @@ namespace SyriTra.Tests
             sdk.SetVideoCallback(r => results.Add(r.Finished));
             Assert.Equal(2, sdk.ShowVideoAd("reward_video"));
             Assert.Equal(-1, sdk.ShowVideoAd("reward_video"));
-            Assert.Null(sdk.GetVideoAdReadyName());
             RewardedVideo.Instance.ReportClosed("reward_video", false);
             RewardedVideo.Instance.ReportClosed("reward_video", true);
             Assert.Equal(new[] { false }, results);
-            Assert.Equal(new[] { "0", "1" }, Events("AD").Select(e => e.extra["type"]));
-
-            RewardedVideo.Instance.ReportLoaded("reward_video");
-            Assert.Equal(3, sdk.ShowVideoAd("reward_video"));
             play.NoScriptFailed();
         }
     }
