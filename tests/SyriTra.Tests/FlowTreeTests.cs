@@ -67,7 +67,7 @@ namespace SyriTra.Tests
         [Fact]
         public void FlowManagePlaysALevelsTimelineRowThenStartsItsTaskRowWhenTheTimelineEnds()
         {
-            var play = Play.Level(1).Do("click btn_jump", "wait 0.2", "click closeBtn");
+            var play = LevelTests.AtTask();
             GameEntry.Timeline.GetTimelineBehaviour(900);
             GameEntry.FlowManage.ResetFlow(900);
             play.Do("wait 1");

@@ -9,7 +9,7 @@ namespace SyriTra.Tests
     public class LevelTests
     {
         /// <summary>Level 1 up to the task banner, closed: the player can walk.</summary>
-        static Play AtTask() => Play.Level(1).Do("click btn_jump", "wait 0.2", "click closeBtn");
+        internal static Play AtTask() => Play.Level(1).Do("click btn_jump", "wait 0.2", "click closeBtn");
 
         [Fact]
         public void StartingALevelSpawnsThePlayerAndRunsItsStepsInOrder()

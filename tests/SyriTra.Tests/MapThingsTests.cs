@@ -202,7 +202,7 @@ namespace SyriTra.Tests
             Assert.Contains("TaskDecTxt  \"背包里要有两块石头\"", play.Screen());
             play.NoScriptFailed();
 
-            play = Play.Level(1).Do("click btn_jump", "wait 0.2", "click closeBtn");
+            play = LevelTests.AtTask();
             GiveStones(1);
             play.Do("drag GridImage(Clone) 1 5 1");
             Assert.Empty(Bag(play));

@@ -9,7 +9,7 @@ namespace SyriTra.Tests
         const string Line = "DialogText  \"村口的字都在等你。\"";
 
         /// <summary>Level 1 played onto the cell that ends its move-to-cell step: cut-scene 1 has just started.</summary>
-        static Play AtCutScene() => Play.Level(1).Do("click btn_jump", "wait 0.2", "click closeBtn", "joystick 1 0 0.4", "wait 1", "joystick 1 0 0.4");
+        static Play AtCutScene() => LevelTests.AtTask().Do("joystick 1 0 0.4", "wait 1", "joystick 1 0 0.4");
 
         [Fact]
         public void ADialogClipShowsThePopupWhileItPlaysTypingTheLineOutThenHidesIt()
