@@ -20,8 +20,11 @@ public class PlayTimeline : FlowActionBase
         _timeline = GameEntry.Timeline.GetTimelineBehaviour(Id);
         GameEntry.Timeline.Play(Id);
         // Manual mode stops the director from advancing on its own. OnUpdate steps it by
-        // Time.deltaTime and calls Evaluate.
-        _timeline.GetDirector().timeUpdateMode = DirectorUpdateMode.Manual;
+        // Time.deltaTime and calls Evaluate; a timeline that was not found is left to OnUpdate.
+        if (_timeline != null)
+        {
+            _timeline.GetDirector().timeUpdateMode = DirectorUpdateMode.Manual;
+        }
         _time = 0;
     }
 

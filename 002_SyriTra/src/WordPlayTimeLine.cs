@@ -16,8 +16,12 @@ public class WordPlayTimeLine : ProcessBase
         int id =int.Parse(LevelFlowData.EventId);//timeline id
         _timeline = GameEntry.Timeline.GetTimelineBehaviour(id);//获取timeline
         GameEntry.Timeline.Play(id);
-        // Manual mode lets OnExecute drive the director frame by frame through Evaluate.
-        _timeline.GetDirector().timeUpdateMode = DirectorUpdateMode.Manual;
+        // Manual mode lets OnExecute drive the director frame by frame through Evaluate; a
+        // timeline that was not found is left to OnExecute.
+        if (_timeline != null)
+        {
+            _timeline.GetDirector().timeUpdateMode = DirectorUpdateMode.Manual;
+        }
         _time = 0;
 
 

@@ -42,10 +42,10 @@ namespace SyriTra
             if (_dirctor == null)
             {
                 _dirctor = GetComponent<PlayableDirector>();
-                // The manager starts playback, and extrapolation None stops the timeline at its
+                // The manager starts playback, and extrapolation Hold keeps the timeline at its
                 // last frame so Update's end check can fire.
                 _dirctor.playOnAwake = false;
-                _dirctor.extrapolationMode = DirectorWrapMode.None;
+                _dirctor.extrapolationMode = DirectorWrapMode.Hold;
             }
         }
         

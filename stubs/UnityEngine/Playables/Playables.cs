@@ -170,12 +170,8 @@ namespace UnityEngine.Playables
                     else d.time = end;
                 }
                 d.Evaluate();
-                if (d.time >= end && d.m_WrapMode == DirectorWrapMode.None)
-                {
-                    d.state = PlayState.Paused;
-                    s_Playing.Remove(d);
-                    d.PauseClips();
-                }
+                // Wrap mode None ends playback at the end: the director stops and its time goes back to 0.
+                if (d.time >= end && d.m_WrapMode == DirectorWrapMode.None) d.Stop();
             }
         }
     }
