@@ -154,6 +154,9 @@ namespace SyriTra.Tests
             Assert.DoesNotContain("NextButton", screen);
             play.Do("click RestartButton", "wait 1", "click btn_read");
             Assert.Contains("NextButton", play.Screen());
+            play.Do("click UI_WordSelectLevelItem(Clone) 1", "wait 3", "click btn_jump", "wait 0.2", "click closeBtn", "click PauseBtn",
+                "click BtnReturn", "wait 1", "click btn_read");
+            Assert.Contains("NextButton", play.Screen());
             play.NoScriptFailed();
         }
 
@@ -166,6 +169,7 @@ namespace SyriTra.Tests
             Assert.Contains("TaskTxt  \"走到小路的路口\"", screen);
             play.Do("click BtnContinue", "joystick 1 0 0.2", "wait 0.2");
             Assert.Equal(new Vector2Int(2, 1), Play.PlayerCell);
+            GameEntry.Fight.AddBackgroudProcess(GameEntry.ObjPool.Alloc<FlowProcess>());
             play.Do("click PauseBtn", "click BtnReplay", "wait 3");
             Assert.Equal(new Vector2Int(1, 1), Play.PlayerCell);
             Assert.Contains("UIWordMonologue(Clone)", play.Screen());

@@ -93,6 +93,11 @@ namespace SyriTra.Tests
             screen = play.Screen();
             Assert.DoesNotContain("UIWordSelectLevel", screen);
             Assert.Contains("UIWordMain(Clone)", screen);
+
+            var single = new GFScripts.WordGame.SelectLevelData();
+            single.Create(new WordLevelGroupEntity { LevelFlowId = "2" }, 0);
+            Assert.Equal(2, single.GetCurrentLevelId());
+            Assert.Equal("村口小路", single.GetLevelName(0));
             play.NoScriptFailed();
         }
 

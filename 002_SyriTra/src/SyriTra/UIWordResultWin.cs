@@ -8,8 +8,8 @@ using UnityEngine.UI;
 namespace SyriTra
 {
     /// <summary>
-    /// Win panel. Advances the level progress on open and offers "next" only when the group has
-    /// another level.
+    /// Win panel. Advances the level progress on open when the group's current level was won, and
+    /// offers "next" only when the group has a level after the one won.
     /// </summary>
     public class UIWordResultWin : UIFormBase
     {
@@ -59,10 +59,15 @@ namespace SyriTra
             GameEntry.UI.CloseUIForm((int) UIFormId.UIWordFlowTaskEnd);
             _flagImg.gameObject.SetActive(false);
 
-            // ChangeLevel must run before GetCurrentLevelId so the id read is the level after the
-            // one just won.
-            GameEntry.SelectLevelManage.ChangeLevel();
-            _nextLevelId = GameEntry.SelectLevelManage.CurrentLevelGroupData.GetCurrentLevelId();
+            // Winning the group's current level moves the group on; a replayed done level leaves it
+            // where it is. The next level is the one after the level just won.
+            var group = GameEntry.SelectLevelManage.CurrentLevelGroupData;
+            int index = System.Array.IndexOf(group.LevelIds, GameEntry.Fight.LevelData.Id);
+            if (index == group.CurrentLevelIndex)
+            {
+                GameEntry.SelectLevelManage.ChangeLevel();
+            }
+            _nextLevelId = index + 1 < group.LevelIds.Length ? group.GetLevelIdWithIndex(index + 1) : 0;
             // The next button is hidden when the id is 0, which matches the guard in NextLevel.
             if (_nextLevelId == 0)
             {

@@ -169,9 +169,8 @@ namespace SyriTra
         private void StartLevelHandler(int id,int index)
         {
             GameEntry.Fight.SetLevelData(id);
-            // Setting the index here means the picker marks this level as current the next time it
-            // is built.
-            _currentGroupData.CurrentLevelIndex = index;
+            // The group's current index stays where it is, so a replayed done level leaves the
+            // later levels open; the win form moves it on when the current level is won.
             Close();
         }
 

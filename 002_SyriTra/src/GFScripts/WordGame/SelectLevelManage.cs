@@ -41,12 +41,6 @@ namespace GFScripts.WordGame
             string[] levelArr = cfg.LevelFlowId.Split('|');
             int length = levelArr.Length;
             CurrentLevelIndex = index;
-            // A single entry leaves LevelIds unset.
-            if (length == 1)
-            {
-                return;
-            }
-
             LevelIds = new int[length];
             for (int i = 0; i < length; i++)
             {
