@@ -104,7 +104,7 @@ namespace SyriTra.Host
             var chunk = SyriTra.GameEntry.ChunkList?.CurrentChunk;
             if (target == null || chunk == null) { m_Out.WriteLine(target == null ? $"no draggable object named '{name}' is shown" : "no map is shown"); return; }
             Vector2 point = Camera.main.WorldToScreenPoint(chunk.GetPos(row, col) + new Vector3(0.22f, 0.22f, 0));
-            var data = new PointerEventData(EventSystem.current) { pointerDrag = target, pointerEnter = target, dragging = true };
+            var data = new PointerEventData(EventSystem.current) { pointerDrag = target, pointerEnter = target, dragging = true, delta = new Vector2(0, 10) };
             Input.SetTouch(point, new Vector2(0, 10), TouchPhase.Began);
             data.position = point;
             ExecuteEvents.Execute(target, data, ExecuteEvents.beginDragHandler);

@@ -30,10 +30,11 @@ public class ItemMgr : EntityMgrBase, IObjectPoolItem
     public Vector2Int AddNode(DotBase dot, int templateId)
     {
         // The next index is the count of items already using this template, e.g. two existing
-        // items for template 7 give key (7, 2). After a removal the count can reuse a key that is
-        // still taken, which then adds the dot to that existing item.
+        // items for template 7 give key (7, 2). After a removal that key can still be taken, so
+        // the index moves on to the first free one.
         var keys = new List<Vector2Int>(ItemList.Keys);
         var entityId = ContainsKeysNum(keys,templateId);
+        while (ItemList.ContainsKey(new Vector2Int(templateId, entityId))) entityId++;
         var key = new Vector2Int(templateId, entityId);
 
         AddNode(dot, key);

@@ -62,8 +62,7 @@ public class PropDataMgr : IDisposable
             return;
         }
 
-        // The whole pickup fits. Only a first pickup of an item registers its use count and raises
-        // AddQualityItem.
+        // The whole pickup fits.
         if (canGainCount >= itemCount)
         {
             if (propDic.ContainsKey(itemId))
@@ -73,20 +72,6 @@ public class PropDataMgr : IDisposable
             else
             {
                 propDic[itemId] = e.ItemCount;
-                WordItemEntity entity = GameEntry.DataTable.WordItemDB.GetEntity(itemId);
-                // Uses are recorded only once per item id. Later pickups of the same id add count
-                // but do not refill uses.
-                if (!propQuality.ContainsKey(itemId) && entity.UseNum > 0)
-                {
-                     propQuality[itemId] = entity.UseNum;
-                    
-                    
-                    CommonEvent stringEvent = GameEntry.Event.GetUserData<CommonEvent>();
-                    stringEvent.IntValue = itemId;
-                   
-                    GameEntry.Event.SendImmediately(EventId.AddQualityItem, stringEvent);
-                }
-                
             }
         }
         else
@@ -103,7 +88,21 @@ public class PropDataMgr : IDisposable
             }
         }
 
-        
+        // A first pickup of an item, whole or in part, registers its use count and raises
+        // AddQualityItem.
+        WordItemEntity entity = GameEntry.DataTable.WordItemDB.GetEntity(itemId);
+        // Uses are recorded only once per item id. Later pickups of the same id add count
+        // but do not refill uses.
+        if (!propQuality.ContainsKey(itemId) && entity.UseNum > 0)
+        {
+             propQuality[itemId] = entity.UseNum;
+            
+            
+            CommonEvent stringEvent = GameEntry.Event.GetUserData<CommonEvent>();
+            stringEvent.IntValue = itemId;
+           
+            GameEntry.Event.SendImmediately(EventId.AddQualityItem, stringEvent);
+        }
 
         PropItemEvent ee = GameEntry.Event.GetUserData<PropItemEvent>();
         ee.ItemId = e.ItemId;
@@ -169,6 +168,7 @@ public class PropDataMgr : IDisposable
         if (propDic[itemId] <= 0)
         {
             propDic.Remove(itemId);
+            propQuality.Remove(itemId);
         }
 
         UserPropEvent ee = GameEntry.Event.GetUserData<UserPropEvent>();
@@ -186,11 +186,13 @@ public class PropDataMgr : IDisposable
         PropItemEvent e = userData as PropItemEvent;
         int itemId = e.ItemId;
         int itemCount = e.ItemCount;
-        // The item must be present. Counts that drop to zero or below remove the entry.
+        // The item must be present. Counts that drop to zero or below remove the entry and its
+        // use count.
         propDic[itemId] = propDic[itemId] - itemCount;
         if (propDic[itemId] <= 0)
         {
             propDic.Remove(itemId);
+            propQuality.Remove(itemId);
         }
 
         UserPropEvent ee = GameEntry.Event.GetUserData<UserPropEvent>();

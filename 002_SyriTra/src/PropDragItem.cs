@@ -36,8 +36,7 @@ public class PropDragItem : MonoBehaviour, IBeginDragHandler, IEndDragHandler, I
         Scroll = manifest.GetItem<ScrollRect>("ScrollList");
         _icon = manifest.GetItem<Image>("ItemImage");
         _drag = _icon.GetComponent<Transform>();
-        // Single touch only, so GetTouch(0) below reads the finger doing the drag. With no active
-        // touch, GetTouch(0) throws.
+        // Single touch only, so the drag's pointer is the one finger down.
         Input.multiTouchEnabled = false;
         _isDragItem = false;
     }
@@ -45,7 +44,7 @@ public class PropDragItem : MonoBehaviour, IBeginDragHandler, IEndDragHandler, I
     public void OnBeginDrag(PointerEventData eventData)
     {
         Vector2 vector2 = Vector2.zero;
-        vector2 = Input.GetTouch(0).deltaPosition;
+        vector2 = eventData.delta;
         // A mostly vertical first motion drags the icon. A mostly horizontal one scrolls the list.
         // An empty slot (no sprite) always scrolls.
         if (Mathf.Abs(vector2.x) < Mathf.Abs(vector2.y) && _icon.sprite != null)

@@ -40,10 +40,9 @@ public class PropInputMgr : MonoBehaviour
 
     void HandleFingerUp(LeanFinger finger)
     {
-        m_FingerIndexList.Remove(finger.Index);
-
-        // Every finger-up snaps the object back to its enabled-time parent and origin, including
-        // fingers that were never added on down.
+        // Only the last dragging finger's up snaps the object back to its enabled-time parent and
+        // origin; fingers that were never added on down change nothing.
+        if (!m_FingerIndexList.Remove(finger.Index) || m_FingerIndexList.Count > 0) return;
         target.SetParent(oriParent);
         target.localPosition = Vector3.zero;
     }

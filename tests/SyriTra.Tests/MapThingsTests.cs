@@ -207,6 +207,12 @@ namespace SyriTra.Tests
             play.Do("drag GridImage(Clone) 1 5 1");
             Assert.Empty(Bag(play));
             Assert.DoesNotContain("stone(Clone)", play.Screen());
+
+            // A mouse drag has no touch: its first motion comes with the pointer's data.
+            GiveStones(1);
+            var slot = GameObject.Find("UIRoot/UIBackPack(Clone)/pack/ScrollList/Content/GridImage(Clone)");
+            slot.GetComponent<PropDragItem>().OnBeginDrag(new UnityEngine.EventSystems.PointerEventData(null) { delta = new Vector2(0, 10) });
+            Assert.Null(slot.transform.Find("ItemImage"));
             play.NoScriptFailed();
         }
     }

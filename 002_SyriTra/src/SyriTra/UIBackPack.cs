@@ -174,9 +174,9 @@ namespace SyriTra
                 string path = wordItemEntity.IconPath;
                 for (int i = 0; i < arr[0]; i++)
                 {
-                    // The lambda captures gridIndex itself, not its value at this point. If the
-                    // sprite loads later, after the loop has incremented it, every slot lands on
-                    // the final index.
+                    // gridIndex and i are copied, so a sprite that loads after the loop has moved
+                    // on still fills its own slot.
+                    int index = gridIndex, slot = i;
                     GameEntry.ObjectPoolHelper.LoadAsset<Sprite>(path,
                         (Sprite sp) =>
                         {
@@ -185,48 +185,48 @@ namespace SyriTra
                                 return;
                             }
 
-                            if (gridIndex < baseCount)
+                            if (index < baseCount)
                             {
                                 if (arr[1] != 0)
                                 {
-                                    if (i + 1 == arr[0])
+                                    if (slot + 1 == arr[0])
                                     {
-                                        UpdateItem(gridIndex, info.Key, sp, arr[1]);
+                                        UpdateItem(index, info.Key, sp, arr[1]);
                                         return;
                                     }
                                     else
                                     {
-                                        UpdateItem(gridIndex, info.Key, sp, wordItemUp);
+                                        UpdateItem(index, info.Key, sp, wordItemUp);
                                         return;
                                     }
                                 }
                                 else
                                 {
-                                    UpdateItem(gridIndex, info.Key, sp, wordItemUp);
+                                    UpdateItem(index, info.Key, sp, wordItemUp);
                                     return;
                                 }
                             }
                             else
                             {
                                 // Past the base slots, a new cell is added before it is filled, so
-                                // index gridIndex exists.
+                                // that index exists.
                                 AddItem();
                                 if (arr[1] != 0)
                                 {
-                                    if (i + 1 == arr[0])
+                                    if (slot + 1 == arr[0])
                                     {
-                                        UpdateItem(gridIndex, info.Key, sp, arr[1]);
+                                        UpdateItem(index, info.Key, sp, arr[1]);
                                         return;
                                     }
                                     else
                                     {
-                                        UpdateItem(gridIndex, info.Key, sp, wordItemUp);
+                                        UpdateItem(index, info.Key, sp, wordItemUp);
                                         return;
                                     }
                                 }
                                 else
                                 {
-                                    UpdateItem(gridIndex, info.Key, sp, wordItemUp);
+                                    UpdateItem(index, info.Key, sp, wordItemUp);
                                     return;
                                 }
                             }
