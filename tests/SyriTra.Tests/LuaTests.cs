@@ -30,6 +30,9 @@ namespace SyriTra.Tests
         {
             Play play = null;
             Assert.Equal(new[] { "Main loaded" }, LuaPrints(() => play = new Play("game").Do("wait 3")));
+            var missing = LuaManager.LuaEnv.DoString("return pcall(require, 'NoSuchModule')");
+            Assert.Equal(false, missing[0]);
+            Assert.Contains("module 'NoSuchModule' not found", missing[1].ToString());
 
             var hooks = LuaPrints(() => GameEntry.UI.OpenUIForm(900, "你好，小字"));
             Assert.Contains("TitleText  \"你好，小字\"", play.Screen());

@@ -82,7 +82,17 @@ namespace SyriTra
             StringBuilder stringBuilder = StringUtility.AllocStringBuilder();
             stringBuilder.Append(filepath.Replace(".", "/")).Append(".bytes");
             string filename = IPathUtility.GetLastPathName(stringBuilder.ToString());
+            // A bundle collected since the last load is loaded again.
+            if (!m_CurrAssetBundle.IsAlive)
+            {
+                GameEntry.ResourceLoader.LoadAssetBundle(m_luaABFileName, null, (AssetBundle bundle) => m_CurrAssetBundle = new WeakReference(bundle));
+            }
             TextAsset asset = (m_CurrAssetBundle.Target as AssetBundle).LoadAsset<TextAsset>(filename);
+            // A name the bundle does not hold is passed on, so the next loader can try it.
+            if (asset == null)
+            {
+                return null;
+            }
             byte[] luaCodeBytes;
             luaCodeBytes = asset.bytes;
             // A UTF-8 byte order mark (EF BB BF) is overwritten with three spaces so the Lua
