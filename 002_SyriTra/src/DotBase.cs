@@ -252,13 +252,12 @@ public class DotBase : IObjectPoolItem
                     MyTemplateId = tempLateId;
                     OnReLoad();
 
-                    // An empty IdleColor returns early, which also skips the sound listener
-                    // registration below.
+                    // An empty IdleColor keeps the current colour; the sound listener below is
+                    // registered either way.
                     if (worddata != null)
                     {
-                              if (string.IsNullOrEmpty(worddata.IdleColor))
-                                        return;
-                              SetColor(worddata.IdleColor.StringColor2Color('|'));
+                              if (!string.IsNullOrEmpty(worddata.IdleColor))
+                                        SetColor(worddata.IdleColor.StringColor2Color('|'));
                     }
 
                     // Registered only when WordSound > 0; Release removes it under the same
@@ -346,15 +345,14 @@ public class DotBase : IObjectPoolItem
                     if (State != DotState.Moving)
                               return;
 
-                    // A step is capped at 0.44 per frame, so a frame spike cannot jump past a
-                    // tile. At speed 1 and 16 ms the step is 0.016.
+                    // A step is capped at 0.44 per frame and at the gap left, so a frame spike
+                    // cannot jump past the target. At speed 1 and 16 ms the step is 0.016.
                     float Distance = Speed * Time.deltaTime;
-                    Distance = Mathf.Clamp(Distance, 0f, 0.44f);
+                    Distance = Mathf.Clamp(Distance, 0f, Mathf.Min(0.44f, Vector3.Distance(CurrentTilePos, NextTilePos)));
                     CurrentTilePos += Distance * direction;
                     go.transform.position = CurrentTilePos;
 
-                    // Finishes within 0.05 of the target. A step larger than the gap would
-                    // overshoot by up to 0.44 first.
+                    // Finishes within 0.05 of the target.
                     if (Vector3.Distance(CurrentTilePos, NextTilePos) <= 0.05f)
                     {
                               MoveComplete();
@@ -457,13 +455,14 @@ public class DotBase : IObjectPoolItem
 
                     if (isLoop)
                     {
-                              // The looping timer sets the playing flag only when it first fires,
-                              // so a second call before that delay can schedule a second timer.
+                              // The playing flag is set when the looping timer is scheduled, so a
+                              // second call before its first fire schedules no second timer, and
+                              // StopAudio stops a timer that has not fired yet.
+                              IsPlayingAudio = true;
+                              PlayingAudioName = name;
                               int timerId = GameEntry.Timer.schedule(time,
                                         (f) =>
                                         {
-                                                  IsPlayingAudio = true;
-                                                  PlayingAudioName = name;
                                                   GameEntry.AudioMgr.PlayMultipleSound(PlayingAudioName, false, 1f);
                                         },
                                         null,
@@ -703,14 +702,14 @@ public class DotBase : IObjectPoolItem
                                                   else if (groupData.EffectType == 2)
                                                   {
                                                             string name = "Prefab/Effect/Word/add_dot";
+                                                            // The loop variable is copied, so a callback that runs
+                                                            // after the loop moves on keeps its own index.
+                                                            var index = i;
                                                             effectMgr.Add(name, 1.5f, chunk.GetPos(tempPos[1], tempPos[0]), Quaternion.identity, null, (o) =>
                                                             {
                                                                       var tw = o.genObj.GetComponent<DOTweenAnimation>();
                                                                       tw.DORestart();
-                                                                      // The callback runs after the loop moves on, and C#
-                                                                      // for-loop variables are shared, so i here can be
-                                                                      // read after it has changed.
-                                                                      chunk.AddDot(idList[i], typeList[i], templateList[i], tempPos[1], tempPos[0]);
+                                                                      chunk.AddDot(idList[index], typeList[index], templateList[index], tempPos[1], tempPos[0]);
                                                             });
                                                   }
                                         }

@@ -164,9 +164,9 @@ namespace SyriTra
             if(genObj==null)return;
             if (isLocal)
             {
-                // An effect with no parent writes to the constraint only if one is left over from
-                // an earlier use; otherwise it returns without moving.
-                if (parent == null)
+                // A following effect takes the local target as its constraint offset in parent
+                // space; a fixed effect moves its own object.
+                if (parent != null)
                 {
                     var constraint  = genObj.GetComponent<ParentConstraint>();
                     if (constraint == null)
@@ -209,7 +209,7 @@ namespace SyriTra
             if (isLocal)
             {
                 
-                if (parent == null)
+                if (parent != null)
                 {
                     var euler = rot.eulerAngles;
                     var constraint  = genObj.GetComponent<ParentConstraint>();
@@ -254,7 +254,7 @@ namespace SyriTra
             if (isLocal)
             {
                 
-                if (parent == null)
+                if (parent != null)
                 {
                     var euler = angle;
                     var constraint  = genObj.GetComponent<ParentConstraint>();
