@@ -100,6 +100,12 @@ public class ChunkList : MonoBehaviour
 
         GameEntry.ObjectPoolHelper.LoadAsset<TextAsset>(map.AssetPath, asset =>
         {
+            // A Release that came before the asset drops this load.
+            if (LoadingChunk == null)
+            {
+                return;
+            }
+
             if (isLoaded)
             {
                 StartCoroutine(LoadingChunk.LoadLevel2());

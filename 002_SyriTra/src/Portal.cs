@@ -36,11 +36,10 @@ public class Portal : Entity
     public override void OnInteractive()
     {
         var ret = false;
-        // ret keeps only the last dot's OnTouch result; earlier results are overwritten, so the
-        // delay depends on the final dot alone.
+        // Every dot is touched, and ret is true when any of them reacted.
         foreach (var dot in DotBaseList)
         {
-            ret = dot.OnTouch();
+            ret |= dot.OnTouch();
         }
 
 

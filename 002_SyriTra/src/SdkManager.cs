@@ -93,7 +93,6 @@ public class SdkManager
         if (!value.InitSdk()) return;
 
         _sdkList.Add(value);
-        value.InitSdk();
 
         Enabled = true;
     }

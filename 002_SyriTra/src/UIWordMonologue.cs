@@ -102,6 +102,7 @@ public class UIWordMonologue : UIFormBase
         WordDialogueGroupEntity dialogGroup = GameEntry.DataTable.WordDialogueGroupDB.GetEntity(int.Parse(id));
         if (dialogGroup == null)
         {
+            Close();
             return;
         }
 

@@ -54,6 +54,8 @@ namespace SyriTra {
 			_finishHandler = finishHandler;
 			_msg = msg;
 			_msgIndex = 0;
+			// The line types out from empty, also when an earlier one is still shown.
+			_txt.text = string.Empty;
 			// Starting at _speed means the first character appears after one full interval.
 			_time = _speed;
 			_state = State.Speaking;

@@ -153,7 +153,7 @@ namespace SyriTra
             {
                 chunk.ReleaseDot(Player);
             }
-            else
+            else if (Player != null)
             {
                 Player.Release();
                 Player = null;

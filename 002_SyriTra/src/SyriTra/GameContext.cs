@@ -100,7 +100,7 @@ namespace SyriTra
 
 			float a = Vector3.Distance(upViewportTrans, centerViewportTrans);
 
-			float c = Vector3.Distance(upViewportTrans, Vector3.zero);
+			float c = Vector3.Distance(upViewportTrans, MainCamera.transform.position);
 
 			// Half-angle from opposite over distance; doubling gives the full angle. For a = 5 and
 			// c = 10, asin gives 30° and the result is 60°.
@@ -109,7 +109,7 @@ namespace SyriTra
 			angle.y = (float)s * 2 * Mathf.Rad2Deg;
 
 			float b = Vector3.Distance(leftViewportTrans, centerViewportTrans);
-			c = Vector3.Distance(leftViewportTrans, Vector3.zero);
+			c = Vector3.Distance(leftViewportTrans, MainCamera.transform.position);
 
 			s = System.Math.Asin(b / c);
 

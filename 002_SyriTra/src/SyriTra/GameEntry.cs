@@ -163,9 +163,8 @@ namespace SyriTra
 				var player = Fight.Player;
 			}
 
-			// The first release call assumes that Start has finished; if the object is destroyed
-			// earlier, the helper is still null.
-			ObjectPoolHelper.Release();
+			// The helpers are null when the object is destroyed before Start has finished.
+			ObjectPoolHelper?.Release();
 			ObjectPoolHelper = null;
 
 			Http = null;
@@ -180,7 +179,7 @@ namespace SyriTra
 			Data = null;
 			Resource = null;
 			UI = null;
-			AudioMgr.Release();
+			AudioMgr?.Release();
 			AudioMgr = null;
 		}
 

@@ -25,7 +25,6 @@ namespace SyriTra
             }
             // Single mode unloads every open scene once the new one activates.
             loadScene=SceneManager.LoadSceneAsync(_level.Scene,LoadSceneMode.Single);
-            GameEntry.Context.GetContext<GameContext>().Loading.Init();
         }
 
         public override ProcessResult OnExecute(float deltaTime)

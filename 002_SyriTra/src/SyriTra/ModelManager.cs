@@ -27,8 +27,8 @@ namespace SyriTra
             foreach (var item in names)
             {
                 Type type = Type.GetType(item);
-                if (type==null) continue;
-                // A repeated name makes Create throw on map.Add.
+                // A repeated name, or a type GetModel already created, is skipped.
+                if (type==null || map.ContainsKey(type)) continue;
                 Create(type);
             }
 

@@ -17,7 +17,9 @@ namespace SyriTra
 
         public override ProcessResult OnExecute(float deltaTime)
         {
-            // Stays Running until _loaded is set; OnEnter clears it on every entry.
+            // Stays Running until FightProcesser's asset callback has set the player; OnEnter
+            // clears _loaded on every entry.
+            _loaded = GameEntry.Fight.Player != null;
             if (!_loaded)
             {
                 return ProcessResult.Running;
