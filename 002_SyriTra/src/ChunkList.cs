@@ -122,12 +122,16 @@ public class ChunkList : MonoBehaviour
     {
         foreach (var item in chunkLists)
         {
-            // Only chunks in the Loaded state are released; all entries leave the dictionary
-            // either way.
-            if (item.Value.State == Chunk.ChunkState.Loaded)
+            // Built chunks, loaded or still loading, are released; one whose asset has not arrived
+            // holds nothing yet and goes straight back to the pool.
+            if (item.Value.State == Chunk.ChunkState.Loaded || item.Value.State == Chunk.ChunkState.Loading)
             {
                 ReleasingChunkList.Add(item.Value);
                 StartCoroutine(item.Value.Release());
+            }
+            else
+            {
+                GameEntry.ObjPool.Release(item.Value);
             }
         }
 

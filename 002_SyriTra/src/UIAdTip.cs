@@ -23,14 +23,15 @@ public class UIAdTip : GF.UI.UIFormBase
 
     protected override void OnOpenForm(object userData)
     {
-        // Lifted by 10 on every open so it draws above the form beneath; OnCloseForm does not
-        // lower it again.
+        // Lifted by 10 on every open so it draws above the form beneath; OnCloseForm lowers it
+        // again.
         this.transform.GetComponent<Canvas>().sortingOrder += 10;
     }
 
     protected override void OnCloseForm()
     {
         base.OnCloseForm();
+        this.transform.GetComponent<Canvas>().sortingOrder -= 10;
     }
 
     private void LoadAd()

@@ -66,6 +66,7 @@ namespace SyriTra
 
         private void OnDestroy()
         {
+            setDataAction = null;
             if (scriptEnv != null) 
                 scriptEnv.Dispose();
         }

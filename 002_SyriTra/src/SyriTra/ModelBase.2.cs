@@ -115,7 +115,7 @@ namespace SyriTra
         public T ParseData(JsonData jsonData)
         {
             // Input without an Id gives default(T) and adds nothing.
-            if (jsonData["Id"] == null)
+            if (!jsonData.ContainsKey("Id") || jsonData["Id"] == null)
             {
                 return default(T);
             }

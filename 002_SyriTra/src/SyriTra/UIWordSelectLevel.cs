@@ -24,6 +24,7 @@ namespace SyriTra
         private GridLayoutGroup _content;
 
         private SelectLevelData _currentGroupData;
+        private int _listVersion;
         
         protected override void OnInitFormData(object userData)
         {
@@ -83,6 +84,7 @@ namespace SyriTra
                 }
             }
             _currentGroupData =  GameEntry.SelectLevelManage.CurrentLevelGroupData;
+            var version = ++_listVersion;
 
 
             for(int i = 0; i < _currentGroupData.LevelIds.Length;i++)
@@ -91,9 +93,15 @@ namespace SyriTra
                 // the final loop value.
                 var index = i;
                 // Items load asynchronously, so their sibling order can follow load completion
-                // rather than index.
+                // rather than index; an item that arrives after the list was rebuilt goes back to
+                // the pool.
                 GameEntry.ObjectPoolHelper.LoadAssetTrans(PoolGrade.Cache,"UI/UIPrefab/FormChinese/UI_WordSelectLevelItem",transform1=>
                 {
+                    if (version != _listVersion)
+                    {
+                        RemoveItem(transform1);
+                        return;
+                    }
                     AddItem(transform1,index);
                 });
             }
