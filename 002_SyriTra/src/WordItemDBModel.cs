@@ -40,7 +40,7 @@ public class WordItemDBModel : DataTableDBModelBase<WordItemDBModel, WordItemEnt
 
         // Sent once, after every row is stored, so listeners see the complete table; a parse
         // failure throws before this point and no event is sent.
-        GameEntry.Event.SendMajorAsync(11, GameEntry.Event.GetUserData<EventLoadDataTableUserData>().SetDataTableName(this.DataTableName));
+        GameEntry.Event.SendMajorAsync(GameConstant.EventID.OnLoadOneDataTableComplete, GameEntry.Event.GetUserData<EventLoadDataTableUserData>().SetDataTableName(this.DataTableName));
     }
 
     protected override void LoadList(GF.Common.IO.BetterMemoryStream ms)

@@ -15,7 +15,7 @@ public class WordSoundDBModel : DataTableDBModelBase<WordSoundDBModel, WordSound
             this.m_List.Add(item);
             this.m_Dic[item.Id] = item;
         }
-        GameEntry.Event.SendMajorAsync(11, GameEntry.Event.GetUserData<EventLoadDataTableUserData>().SetDataTableName(this.DataTableName));
+        GameEntry.Event.SendMajorAsync(GameConstant.EventID.OnLoadOneDataTableComplete, GameEntry.Event.GetUserData<EventLoadDataTableUserData>().SetDataTableName(this.DataTableName));
     }
 
     protected override void LoadList(GF.Common.IO.BetterMemoryStream ms)

@@ -47,7 +47,7 @@ namespace SyriTra
             }
             // Load-complete event is sent only after all rows are indexed so listeners see a full
             // table; an empty table still sends it.
-            SyriTra.GameEntry.Event.SendMajorAsync(11,
+            SyriTra.GameEntry.Event.SendMajorAsync(GameConstant.EventID.OnLoadOneDataTableComplete,
             SyriTra.GameEntry.Event.GetUserData<GF.Core.Event.EventLoadDataTableUserData>().SetDataTableName(DataTableName));
         }
         protected override void LoadList(BetterMemoryStream ms)
