@@ -6,7 +6,7 @@ public class AnimationDBModel : DataTableDBModelBase<AnimationDBModel, Animation
 {
     public override string DataTableName => "Animation";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class BattleDBModel : DataTableDBModelBase<BattleDBModel, BattleEntity>
 {
     public override string DataTableName => "Battle";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class BattlePointInformationDBModel : DataTableDBModelBase<BattlePointInf
 {
     public override string DataTableName => "BattlePointInformation";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

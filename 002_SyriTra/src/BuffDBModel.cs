@@ -6,7 +6,7 @@ public class BuffDBModel : DataTableDBModelBase<BuffDBModel, BuffEntity>
 {
     public override string DataTableName => "Buff";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

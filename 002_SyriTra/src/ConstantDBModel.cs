@@ -6,7 +6,7 @@ public class ConstantDBModel : DataTableDBModelBase<ConstantDBModel, ConstantEnt
 {
     public override string DataTableName => "Constant";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

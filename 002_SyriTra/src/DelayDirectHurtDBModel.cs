@@ -6,7 +6,7 @@ public class DelayDirectHurtDBModel : DataTableDBModelBase<DelayDirectHurtDBMode
 {
     public override string DataTableName => "DelayDirectHurt";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

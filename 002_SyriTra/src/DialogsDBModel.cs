@@ -6,7 +6,7 @@ public class DialogsDBModel : DataTableDBModelBase<DialogsDBModel, DialogsEntity
 {
     public override string DataTableName => "Dialogs";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

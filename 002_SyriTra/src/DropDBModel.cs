@@ -6,7 +6,7 @@ public class DropDBModel : DataTableDBModelBase<DropDBModel, DropEntity>
 {
     public override string DataTableName => "Drop";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

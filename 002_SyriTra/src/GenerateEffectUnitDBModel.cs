@@ -6,7 +6,7 @@ public class GenerateEffectUnitDBModel : DataTableDBModelBase<GenerateEffectUnit
 {
     public override string DataTableName => "GenerateEffectUnit";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class HitableObjectDBModel : DataTableDBModelBase<HitableObjectDBModel, H
 {
     public override string DataTableName => "HitableObject";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

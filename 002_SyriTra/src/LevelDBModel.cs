@@ -6,7 +6,7 @@ public class LevelDBModel : DataTableDBModelBase<LevelDBModel, LevelEntity>
 {
     public override string DataTableName => "Level";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

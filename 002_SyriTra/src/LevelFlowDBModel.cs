@@ -6,7 +6,7 @@ public class LevelFlowDBModel : DataTableDBModelBase<LevelFlowDBModel, LevelFlow
 {
     public override string DataTableName => "LevelFlow";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

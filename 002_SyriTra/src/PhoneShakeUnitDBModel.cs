@@ -6,7 +6,7 @@ public class PhoneShakeUnitDBModel : DataTableDBModelBase<PhoneShakeUnitDBModel,
 {
     public override string DataTableName => "PhoneShakeUnit";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class PlayerDBModel : DataTableDBModelBase<PlayerDBModel, PlayerEntity>
 {
     public override string DataTableName => "Player";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

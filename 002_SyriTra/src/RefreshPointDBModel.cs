@@ -6,7 +6,7 @@ public class RefreshPointDBModel : DataTableDBModelBase<RefreshPointDBModel, Ref
 {
     public override string DataTableName => "RefreshPoint";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class RoleDBModel : DataTableDBModelBase<RoleDBModel, RoleEntity>
 {
     public override string DataTableName => "Role";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

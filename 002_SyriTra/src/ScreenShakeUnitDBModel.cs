@@ -6,7 +6,7 @@ public class ScreenShakeUnitDBModel : DataTableDBModelBase<ScreenShakeUnitDBMode
 {
     public override string DataTableName => "ScreenShakeUnit";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class ShootAudioUnitDBModel : DataTableDBModelBase<ShootAudioUnitDBModel,
 {
     public override string DataTableName => "ShootAudioUnit";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

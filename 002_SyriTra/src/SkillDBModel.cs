@@ -6,7 +6,7 @@ public class SkillDBModel : DataTableDBModelBase<SkillDBModel, SkillEntity>
 {
     public override string DataTableName => "Skill";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class TestItemsDBModel : DataTableDBModelBase<TestItemsDBModel, TestItems
 {
     public override string DataTableName => "TestItems";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

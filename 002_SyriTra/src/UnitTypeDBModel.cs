@@ -6,7 +6,7 @@ public class UnitTypeDBModel : DataTableDBModelBase<UnitTypeDBModel, UnitTypeEnt
 {
     public override string DataTableName => "UnitType";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -7,7 +7,7 @@ public class WeaponsDBModel : DataTableDBModelBase<WeaponsDBModel, WeaponsEntity
 {
     public override string DataTableName => "Weapons";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

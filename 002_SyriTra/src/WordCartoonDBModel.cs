@@ -6,7 +6,7 @@ public class WordCartoonDBModel : DataTableDBModelBase<WordCartoonDBModel, WordC
 {
     public override string DataTableName => "WordCartoon";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -7,7 +7,7 @@ public class WordChangeColorDBModel : DataTableDBModelBase<WordChangeColorDBMode
 {
     public override string DataTableName => "WordChangeColor";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

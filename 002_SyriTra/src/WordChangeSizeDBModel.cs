@@ -7,7 +7,7 @@ public class WordChangeSizeDBModel : DataTableDBModelBase<WordChangeSizeDBModel,
 {
     public override string DataTableName => "WordChangeSize";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

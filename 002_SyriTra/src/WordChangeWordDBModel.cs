@@ -7,7 +7,7 @@ public class WordChangeWordDBModel : DataTableDBModelBase<WordChangeWordDBModel,
 {
     public override string DataTableName => "WordChangeWord";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

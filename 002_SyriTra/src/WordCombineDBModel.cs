@@ -7,7 +7,7 @@ public class WordCombineDBModel : DataTableDBModelBase<WordCombineDBModel, WordC
 {
     public override string DataTableName => "WordCombine";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class WordConstantDBModel : DataTableDBModelBase<WordConstantDBModel, Wor
 {
     public override string DataTableName => "WordConstant";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

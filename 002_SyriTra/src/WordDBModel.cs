@@ -6,7 +6,7 @@ public class WordDBModel : DataTableDBModelBase<WordDBModel, WordEntity>
 {
     public override string DataTableName => "Word";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class WordDialogueDBModel : DataTableDBModelBase<WordDialogueDBModel, Wor
 {
     public override string DataTableName => "WordDialogue";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

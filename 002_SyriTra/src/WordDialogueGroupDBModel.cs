@@ -6,7 +6,7 @@ public class WordDialogueGroupDBModel : DataTableDBModelBase<WordDialogueGroupDB
 {
     public override string DataTableName => "WordDialogueGroup";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

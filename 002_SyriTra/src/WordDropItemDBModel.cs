@@ -6,7 +6,7 @@ public class WordDropItemDBModel : DataTableDBModelBase<WordDropItemDBModel, Wor
 {
     public override string DataTableName => "WordDropItem";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -9,7 +9,7 @@ public class WordGroupDBModel : DataTableDBModelBase<WordGroupDBModel, WordGroup
 {
     public override string DataTableName => "WordGroup";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

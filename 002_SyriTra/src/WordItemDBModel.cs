@@ -8,7 +8,7 @@ public class WordItemDBModel : DataTableDBModelBase<WordItemDBModel, WordItemEnt
 {
     public override string DataTableName => "WordItem";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     /// <summary>
     /// Copies each parsed row into a new entity, then adds it to both the list and the id map.

@@ -6,7 +6,7 @@ public class WordLevelFlowDBModel : DataTableDBModelBase<WordLevelFlowDBModel, W
 {
     public override string DataTableName => "WordLevelFlow";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

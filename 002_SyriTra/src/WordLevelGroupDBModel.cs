@@ -6,7 +6,7 @@ public class WordLevelGroupDBModel : DataTableDBModelBase<WordLevelGroupDBModel,
 {
     public override string DataTableName => "WordLevelGroup";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class WordMapDBModel : DataTableDBModelBase<WordMapDBModel, WordMapEntity
 {
     public override string DataTableName => "WordMap";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class WordMonsterDBModel : DataTableDBModelBase<WordMonsterDBModel, WordM
 {
     public override string DataTableName => "WordMonster";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class WordNpcDBModel : DataTableDBModelBase<WordNpcDBModel, WordNpcEntity
 {
     public override string DataTableName => "WordNpc";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class WordPlayerDBModel : DataTableDBModelBase<WordPlayerDBModel, WordPla
 {
     public override string DataTableName => "WordPlayer";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

@@ -6,7 +6,7 @@ public class WordPortalDBModel : DataTableDBModelBase<WordPortalDBModel, WordPor
 {
     public override string DataTableName => "WordPortal";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

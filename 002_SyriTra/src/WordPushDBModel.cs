@@ -6,7 +6,7 @@ public class WordPushDBModel : DataTableDBModelBase<WordPushDBModel, WordPushEnt
 {
     public override string DataTableName => "WordPush";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

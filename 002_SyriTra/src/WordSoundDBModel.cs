@@ -6,7 +6,7 @@ public class WordSoundDBModel : DataTableDBModelBase<WordSoundDBModel, WordSound
 {
     public override string DataTableName => "WordSound";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

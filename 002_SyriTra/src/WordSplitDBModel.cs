@@ -7,7 +7,7 @@ public class WordSplitDBModel : DataTableDBModelBase<WordSplitDBModel, WordSplit
 {
     public override string DataTableName => "WordSplit";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

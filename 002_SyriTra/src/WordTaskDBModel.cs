@@ -6,7 +6,7 @@ public class WordTaskDBModel : DataTableDBModelBase<WordTaskDBModel, WordTaskEnt
 {
     public override string DataTableName => "WordTask";
 
-    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.PROTOBUFF;
+    public override DataTableBytesType DataTableBinaryType => DataTableBytesType.Protobuf;
 
     protected override void LoadList(byte[] buffer)
     {

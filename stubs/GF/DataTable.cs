@@ -7,12 +7,10 @@ using UnityEngine;
 
 namespace GF.DataTable
 {
-    /// <summary>How a table's bytes are encoded; the three spellings name one value.</summary>
+    /// <summary>How a table's bytes are encoded.</summary>
     public enum DataTableBytesType
     {
         Protobuf = 1,
-        PROTOBUFF = Protobuf,
-        ProtoBuffer = Protobuf,
     }
 
     public interface IDataTableDBModel

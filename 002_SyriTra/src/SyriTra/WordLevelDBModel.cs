@@ -18,7 +18,7 @@ namespace SyriTra
         {
             get
             {
-                return GF.DataTable.DataTableBytesType.ProtoBuffer;
+                return GF.DataTable.DataTableBytesType.Protobuf;
             }
         }
         /// <summary>
