@@ -7,11 +7,11 @@ namespace GFTests.Renderer.LightmapAttach
     {
         protected void Start()
         {
-            var value = GameObject.Instantiate(Prefab);
+            var instance = GameObject.Instantiate(Prefab);
             LightmapSettingData.Attach();
-            IndexRenderersData.Attach(value);
+            IndexRenderersData.Attach(instance);
             // Combine runs last, so renderers already carry their lightmap data when merged.
-            if (StaticBatching) StaticBatchingUtility.Combine(value);
+            if (StaticBatching) StaticBatchingUtility.Combine(instance);
         }
     }
 }
