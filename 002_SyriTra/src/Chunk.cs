@@ -111,17 +111,17 @@ public class Chunk : IObjectPoolItem
 
     private void SetRenderLayer(Transform trans, int layerId)
     {
-        var render = trans.GetComponentInChildren<MeshRenderer>();
-        if (render != null)
+        var meshRenderer = trans.GetComponentInChildren<MeshRenderer>();
+        if (meshRenderer != null)
         {
-            render.sortingLayerID = layerId;
+            meshRenderer.sortingLayerID = layerId;
             return;
         }
 
-        var render2 = trans.GetComponentInChildren<SpriteRenderer>();
-        if (render2 != null && render2.enabled)
+        var spriteRenderer = trans.GetComponentInChildren<SpriteRenderer>();
+        if (spriteRenderer != null && spriteRenderer.enabled)
         {
-            render2.sortingLayerID = layerId;
+            spriteRenderer.sortingLayerID = layerId;
         }
     }
 
@@ -131,12 +131,12 @@ public class Chunk : IObjectPoolItem
         var itemRefresh = contextData.ItemRefreshCtrl;
 
         var levelItemData = itemRefresh.GetMapItemData(mapData.Id);
-        var curTempNum = levelItemData == null ? 0 : levelItemData.Count;
+        var itemNum = levelItemData == null ? 0 : levelItemData.Count;
         // The total counts every static and dynamic tile, every saved item, plus fixed steps
         // (background, tile parent, the closing batch), so progress events sent later can be read
         // against this figure; it must be computed before InitMapBaseInfo because the start event
         // is sent first.
-        totalDotNum = level.StaticTileList.Count + level.DynamicTileList.Count + 3 + curTempNum + 1;
+        totalDotNum = level.StaticTileList.Count + level.DynamicTileList.Count + 3 + itemNum + 1;
         SendMapLoadStartEvent();
         int prefabNum = 0;
 
@@ -221,8 +221,7 @@ public class Chunk : IObjectPoolItem
                 dotData.Init(tile.GridPos.Y, tile.GridPos.X, posF, trans.gameObject, tile.Type, word,
                     tile.TemplateId);
                 this.DotList[tile.GridPos.Y, tile.GridPos.X] = dotData;
-                var p = AddToTypeList(dotData, tile.TemplateId, tile.Type);
-                dotData.MyKey = p;
+                dotData.MyKey = AddToTypeList(dotData, tile.TemplateId, tile.Type);
                 trans.gameObject.SetActive(true);
                 prefabNum++;
                 SendMapLoadingEvent(prefabNum);
@@ -263,12 +262,12 @@ public class Chunk : IObjectPoolItem
         // strPos holds [col, row]; index 0 is x and index 1 is y, which is why the arrays below
         // are indexed [strPos[1], strPos[0]].
         var posF = new Vector3(LevelData.GridPos.X + strPos[0] * 0.44f, LevelData.GridPos.Y + strPos[1] * 0.44f, 0);
-        var playerGo = GameEntry.Fight.Player.go.transform;
-        playerGo.position = posF;
-        SetRenderLayer(playerGo, LayersHelper.DPLAYER_SORTING_LAYER);
+        var playerTrans = GameEntry.Fight.Player.go.transform;
+        playerTrans.position = posF;
+        SetRenderLayer(playerTrans, LayersHelper.DPLAYER_SORTING_LAYER);
         // The player is detached from the grid so hiding or destroying this chunk's root does not
         // take the player with it.
-        playerGo.SetParent(null);
+        playerTrans.SetParent(null);
         var tileData = GameEntry.ObjPool.Alloc<TileBase>();
         tileData.Init(strPos[1], strPos[0], LevelGrid.Types.WordType.Player, posF);
         this.TileList[strPos[1], strPos[0]] = tileData;
@@ -276,15 +275,15 @@ public class Chunk : IObjectPoolItem
         var dotData = GameEntry.Fight.Player;
         var playerEntity = GameEntry.DataTable.WordPlayerDB.GetEntity(GameEntry.Fight.LevelData.PlayerId);
         var wordEntity = GameEntry.DataTable.WordDB.GetEntity(playerEntity.Word1Id);
-        dotData.Init(strPos[1], strPos[0], posF, playerGo.gameObject, LevelGrid.Types.WordType.Player, wordEntity,
+        dotData.Init(strPos[1], strPos[0], posF, playerTrans.gameObject, LevelGrid.Types.WordType.Player, wordEntity,
             GameEntry.Fight.LevelData.PlayerId);
         this.DotList[strPos[1], strPos[0]] = dotData;
-        playerGo.gameObject.SetActive(true);
+        playerTrans.gameObject.SetActive(true);
         dotData.HideDirection(true);
 
         // Move camera follow dot
         var gameContext = GameEntry.Context.GetContext<GameContext>();
-        gameContext.SetFollowTarget(playerGo.transform);
+        gameContext.SetFollowTarget(playerTrans.transform);
         // The camera bounds come from the background object set in the asset callback, so this
         // must run after the background has loaded.
         gameContext.SetCameraActivityScope(BgGo);
@@ -376,8 +375,7 @@ public class Chunk : IObjectPoolItem
                     dotData.Init(row, col, posF, trans.gameObject, LevelGrid.Types.WordType.Item, word, mapItemInfo.ItemId);
                     this.DotList[row, col] = dotData;
 
-                    var p = AddToTypeList(dotData, mapItemInfo.ItemId, mapItemInfo.EntityId);
-                    dotData.MyKey = p;
+                    dotData.MyKey = AddToTypeList(dotData, mapItemInfo.ItemId, mapItemInfo.EntityId);
                     trans.gameObject.SetActive(true);
                 }
             }
@@ -420,8 +418,7 @@ public class Chunk : IObjectPoolItem
             this.DotList[row, col] = dotData;
             // The overload taking an entity id only registers items; other types receive a zero
             // key here.
-            var p = AddToTypeList(dotData, templateId, 0);
-            dotData.MyKey = p;
+            dotData.MyKey = AddToTypeList(dotData, templateId, 0);
             trans.position = posF;
             SetRenderLayer(trans, LayersHelper.DYNAMIC_SORTING_LAYER);
             
@@ -503,11 +500,11 @@ public class Chunk : IObjectPoolItem
 
         if (tile == null)
         {
-            var oldTile = GameEntry.ObjPool.Alloc<TileBase>();
+            var newTile = GameEntry.ObjPool.Alloc<TileBase>();
             var posF = new Vector3(LevelData.GridPos.X + col * 0.44f, LevelData.GridPos.Y + row * 0.44f, 0);
-            oldTile.Init(row, col, TileState.Empty, posF);
-            this.TileList[row, col] = oldTile;
-            tile = oldTile;
+            newTile.Init(row, col, TileState.Empty, posF);
+            this.TileList[row, col] = newTile;
+            tile = newTile;
         }
 
         return tile;
@@ -568,7 +565,7 @@ public class Chunk : IObjectPoolItem
         go.SetActive(false);
         // Roughly a tenth of the cells are freed per frame, so release takes about ten frames; a
         // grid under ten cells gives a step of zero and yields on every cell.
-        int total = DotList.GetLength(0) * DotList.GetLength(1) / 10;
+        int step = DotList.GetLength(0) * DotList.GetLength(1) / 10;
         int w = DotList.GetLength(1);
         int index = 0;
         
@@ -591,7 +588,7 @@ public class Chunk : IObjectPoolItem
                 
                 if (i * w + j > index)
                 {
-                    index += total;
+                    index += step;
                     yield return 0;
                 }
             }

@@ -144,13 +144,12 @@ public class ChunkList : MonoBehaviour
 
     public void HideChunk(int mapId)
     {
-        var id = mapId;
-        if (!chunkLists.ContainsKey(id))
+        if (!chunkLists.ContainsKey(mapId))
         {
             return;
         }
 
-        var lastChunk = chunkLists[id];
+        var lastChunk = chunkLists[mapId];
         // Chunks still loading or being released are left as they are.
         if (lastChunk.State != Chunk.ChunkState.Loaded)
         {
