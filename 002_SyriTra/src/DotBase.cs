@@ -322,7 +322,7 @@ public class DotBase : IObjectPoolItem
           }
           #endregion
           #region 移动
-          public virtual void StartMove(int row, int col, Vector3 pos, UIJoystick.MoveDirection dt, bool isPushDot)
+          public virtual void StartMove(int row, int col, Vector3 pos, UIJoystick.MoveDirection moveDirection, bool isPushDot)
           {
                     //更新数据
                     GameEntry.ChunkList.CurrentChunk.SwapDot(this.Row, this.Col, row, col);
@@ -347,9 +347,9 @@ public class DotBase : IObjectPoolItem
 
                     // A step is capped at 0.44 per frame and at the gap left, so a frame spike
                     // cannot jump past the target. At speed 1 and 16 ms the step is 0.016.
-                    float Distance = Speed * Time.deltaTime;
-                    Distance = Mathf.Clamp(Distance, 0f, Mathf.Min(0.44f, Vector3.Distance(CurrentTilePos, NextTilePos)));
-                    CurrentTilePos += Distance * direction;
+                    float step = Speed * Time.deltaTime;
+                    step = Mathf.Clamp(step, 0f, Mathf.Min(0.44f, Vector3.Distance(CurrentTilePos, NextTilePos)));
+                    CurrentTilePos += step * direction;
                     go.transform.position = CurrentTilePos;
 
                     // Finishes within 0.05 of the target.
@@ -460,14 +460,13 @@ public class DotBase : IObjectPoolItem
                               // StopAudio stops a timer that has not fired yet.
                               IsPlayingAudio = true;
                               PlayingAudioName = name;
-                              int timerId = GameEntry.Timer.schedule(time,
+                              TimerId = GameEntry.Timer.schedule(time,
                                         (f) =>
                                         {
                                                   GameEntry.AudioMgr.PlayMultipleSound(PlayingAudioName, false, 1f);
                                         },
                                         null,
                                         -1);
-                              TimerId = timerId;
                     }
                     else
                     {
