@@ -47,17 +47,16 @@ public class EffectCoinEffectObject : EffectObjectBase
     private void GenerEffect()
     {
         LayersHelper.ChangeLayer(genObj.transform, (int)LayerType.DrawCoin);
-        Camera u = GameEntry.Context.GetContext<GameContext>().UICamera;
-        Camera m = GameEntry.Context.GetContext<GameContext>().MainCamera;
+        Camera uiCamera = GameEntry.Context.GetContext<GameContext>().UICamera;
+        Camera mainCamera = GameEntry.Context.GetContext<GameContext>().MainCamera;
         // The world position is converted to main-camera viewport and then to UI-camera world
         // space, so the effect can draw in the UI layer.
-        genObj.transform.position = u.ViewportToWorldPoint(m.WorldToViewportPoint(position));
+        genObj.transform.position = uiCamera.ViewportToWorldPoint(mainCamera.WorldToViewportPoint(position));
         genObj.rotation = quaternion;
         genObj.localScale = scale;
 
         float t1 = 0.3f, t2 = 0.8f;
         Vector3 p = genObj.transform.position;
-        Vector3 center = targetPos;
         // Pop-up offset: x within ±0.44, y between 0.44 and 1.32 above the start.
         float randomX = UnityEngine.Random.Range(-0.44f, 0.44f);
         float randomY = UnityEngine.Random.Range(0.44f, 1.3199999f);
@@ -65,7 +64,7 @@ public class EffectCoinEffectObject : EffectObjectBase
         Vector3 topPoint = p + new Vector3(randomX, randomY, 0);
 
         //道具结束后要移动至的中心
-        Vector3 targetPoint = center;
+        Vector3 targetPoint = targetPos;
         seq = DOTween.Sequence();
         seq.Append(genObj.transform.DOMove(topPoint, t1).SetEase(Ease.InOutQuad));
         seq.AppendInterval(0.2f);
@@ -91,10 +90,10 @@ public class EffectCoinEffectObject : EffectObjectBase
     {
         // A Spine skeleton takes priority. A SpriteRenderer is tinted only when no skeleton is
         // found.
-        var s = go.GetComponentInChildren<Spine.Unity.SkeletonAnimation>();
-        if (s != null)
+        var skeleton = go.GetComponentInChildren<Spine.Unity.SkeletonAnimation>();
+        if (skeleton != null)
         {
-            s.Skeleton.SetColor(c);
+            skeleton.Skeleton.SetColor(c);
             return;
         }
 

@@ -25,7 +25,7 @@ public class EffectCombineWordObject : EffectObjectBase
         die,
     }
 
-    private state ms = state.none;
+    private state currentState = state.none;
     private float speed = 2.0f;
     private float defaultWaitTime = 0.5f;
     private float curWaitTime = 0.5f;
@@ -38,7 +38,7 @@ public class EffectCombineWordObject : EffectObjectBase
         this.quaternion = quaternion;
         // The requested scale is in units of defaultSize. Scale 2 gives a final length of 0.92.
         this.scale = scale*defaultSize;
-        ms = state.none;
+        currentState = state.none;
         curWaitTime = defaultWaitTime;
         this.onComplete = onComplete;
         GameEntry.ObjectPoolHelper.LoadAssetTrans(PoolName.DuckGameObject, "Prefab/Effect/Word/word_combine_effect",
@@ -57,10 +57,10 @@ public class EffectCombineWordObject : EffectObjectBase
     {
         genObj.position = position;
         genObj.rotation = quaternion;
-        Manifest m = genObj.GetComponent<Manifest>();
-        sp = m.GetItem<SpriteRenderer>("word_combine_effect");
-        animTrans = m.GetItem<Transform>("anim_trans");
-        ms = state.grow;
+        Manifest manifest = genObj.GetComponent<Manifest>();
+        sp = manifest.GetItem<SpriteRenderer>("word_combine_effect");
+        animTrans = manifest.GetItem<Transform>("anim_trans");
+        currentState = state.grow;
         Color c = sp.color;
         sp.color = new Color(c.r, c.g, c.b, 1);
         genObj.gameObject.SetActive(true);
@@ -68,18 +68,18 @@ public class EffectCombineWordObject : EffectObjectBase
 
     public override void OnUpdate(float time)
     {
-        if (ms == state.none)
+        if (currentState == state.none)
         {
             return;
         }
-        else if (ms == state.grow)
+        else if (currentState == state.grow)
         {
             currentSize += speed * time;
             // The bar snaps to full length within 0.05 of the target. onComplete fires at that
             // moment, before the wait and fade.
             if (scale - currentSize <= 0.05f)
             {
-                ms = state.wait;
+                currentState = state.wait;
                 currentSize = scale;
                 onComplete?.Invoke();
             }
@@ -88,18 +88,18 @@ public class EffectCombineWordObject : EffectObjectBase
             // The anim transform follows the bar's growing end along its right axis.
             animTrans.position = position + animTrans.right * currentSize;
         }
-        else if (ms == state.wait)
+        else if (currentState == state.wait)
         {
             curWaitTime -= time;
             if (curWaitTime <= 0.05f)
             {
-                ms = state.die;
+                currentState = state.die;
             }
         }
         else
         {
-            // ms moves to none before starting the fade, so the fade tween is created only once.
-            ms = state.none;
+            // currentState moves to none before starting the fade, so the fade tween is created only once.
+            currentState = state.none;
             sp.DOFade(0, 0.5f).onComplete = () =>
             {
                 currentSize = 0;
@@ -127,7 +127,7 @@ public class EffectCombineWordObject : EffectObjectBase
         animTrans = null;
         sp = null;
         curWaitTime = defaultWaitTime;
-        ms = state.none;
+        currentState = state.none;
     }
 
     public override void OnRelease()
@@ -138,7 +138,7 @@ public class EffectCombineWordObject : EffectObjectBase
         sp = null;
         curWaitTime = defaultWaitTime;
         lifeTime = -1;
-        ms = state.none;
+        currentState = state.none;
         genObj = null;
         position = Vector3.zero;
         quaternion = Quaternion.identity;
