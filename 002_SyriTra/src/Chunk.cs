@@ -175,8 +175,8 @@ public class Chunk : IObjectPoolItem
             {
                 // Grid cells are 0.44 world units apart from the level origin; for example cell (x
                 // 3, y 2) with origin (1, 1) lands at (2.32, 1.88).
-                var posF = new Vector3(level.GridPos.X + tile.GridPos.X * 0.44f,
-                    level.GridPos.Y + tile.GridPos.Y * 0.44f, 0);
+                var posF = new Vector3(level.GridPos.X + tile.GridPos.X * WordGameConstData.TileWidth,
+                    level.GridPos.Y + tile.GridPos.Y * WordGameConstData.TileWidth, 0);
                 trans.position = posF;
                 SetRenderLayer(trans, tile.SortingLayer);
                 trans.SetParent(tileParent.transform);
@@ -204,8 +204,8 @@ public class Chunk : IObjectPoolItem
             var word = GameEntry.DataTable.WordDB.GetEntity(tile.Id);
             GameEntry.ObjectPoolHelper.LoadAssetTrans(PoolGrade.Third, word.AssetPath, trans =>
             {
-                var posF = new Vector3(level.GridPos.X + tile.GridPos.X * 0.44f,
-                    level.GridPos.Y + tile.GridPos.Y * 0.44f, 0);
+                var posF = new Vector3(level.GridPos.X + tile.GridPos.X * WordGameConstData.TileWidth,
+                    level.GridPos.Y + tile.GridPos.Y * WordGameConstData.TileWidth, 0);
                 trans.position = posF;
                 SetRenderLayer(trans, tile.SortingLayer);
                 trans.SetParent(tileParent.transform);
@@ -261,7 +261,7 @@ public class Chunk : IObjectPoolItem
     {
         // strPos holds [col, row]; index 0 is x and index 1 is y, which is why the arrays below
         // are indexed [strPos[1], strPos[0]].
-        var posF = new Vector3(LevelData.GridPos.X + strPos[0] * 0.44f, LevelData.GridPos.Y + strPos[1] * 0.44f, 0);
+        var posF = new Vector3(LevelData.GridPos.X + strPos[0] * WordGameConstData.TileWidth, LevelData.GridPos.Y + strPos[1] * WordGameConstData.TileWidth, 0);
         var playerTrans = GameEntry.Fight.Player.go.transform;
         playerTrans.position = posF;
         SetRenderLayer(playerTrans, LayersHelper.DPLAYER_SORTING_LAYER);
@@ -351,8 +351,8 @@ public class Chunk : IObjectPoolItem
         var word = GameEntry.DataTable.WordDB.GetEntity(itemData.WordID);
         GameEntry.ObjectPoolHelper.LoadAssetTrans(PoolGrade.Third, word.AssetPath, trans =>
         {
-            var posF = new Vector3(LevelData.GridPos.X + mapItemInfo.StartPos.x * 0.44f,
-                LevelData.GridPos.Y + mapItemInfo.StartPos.y * 0.44f, 0);
+            var posF = new Vector3(LevelData.GridPos.X + mapItemInfo.StartPos.x * WordGameConstData.TileWidth,
+                LevelData.GridPos.Y + mapItemInfo.StartPos.y * WordGameConstData.TileWidth, 0);
             trans.position = posF;
             SetRenderLayer(trans, LayersHelper.DYNAMIC_SORTING_LAYER);
             trans.SetParent(go.transform);
@@ -405,8 +405,8 @@ public class Chunk : IObjectPoolItem
             // the cell is never left empty while the asset is still loading.
             ReleaseDot(oldDot);
             
-            var posF = new Vector3(LevelData.GridPos.X + col * 0.44f,
-                LevelData.GridPos.Y + row * 0.44f, 0);
+            var posF = new Vector3(LevelData.GridPos.X + col * WordGameConstData.TileWidth,
+                LevelData.GridPos.Y + row * WordGameConstData.TileWidth, 0);
             
             
             var tileData = GameEntry.ObjPool.Alloc<TileBase>();
@@ -487,7 +487,7 @@ public class Chunk : IObjectPoolItem
     public Vector3 GetPos(int row, int col)
     {
         // x/0.44 左下角
-        return new Vector3(LevelData.GridPos.X + col * 0.44f, LevelData.GridPos.Y + row * 0.44f, 0);
+        return new Vector3(LevelData.GridPos.X + col * WordGameConstData.TileWidth, LevelData.GridPos.Y + row * WordGameConstData.TileWidth, 0);
     }
 
     /// <summary>
@@ -501,7 +501,7 @@ public class Chunk : IObjectPoolItem
         if (tile == null)
         {
             var newTile = GameEntry.ObjPool.Alloc<TileBase>();
-            var posF = new Vector3(LevelData.GridPos.X + col * 0.44f, LevelData.GridPos.Y + row * 0.44f, 0);
+            var posF = new Vector3(LevelData.GridPos.X + col * WordGameConstData.TileWidth, LevelData.GridPos.Y + row * WordGameConstData.TileWidth, 0);
             newTile.Init(row, col, TileState.Empty, posF);
             this.TileList[row, col] = newTile;
             tile = newTile;
@@ -527,8 +527,8 @@ public class Chunk : IObjectPoolItem
     {
         // FloorToInt maps positions left of or below the origin to negative indices, which isVaild
         // then rejects.
-        var row = Mathf.FloorToInt((pos.y - LevelData.GridPos.Y) / 0.44f);
-        var col = Mathf.FloorToInt((pos.x - LevelData.GridPos.X) / 0.44f);
+        var row = Mathf.FloorToInt((pos.y - LevelData.GridPos.Y) / WordGameConstData.TileWidth);
+        var col = Mathf.FloorToInt((pos.x - LevelData.GridPos.X) / WordGameConstData.TileWidth);
 
         return (row, col);
     }

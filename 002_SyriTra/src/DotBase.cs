@@ -348,7 +348,7 @@ public class DotBase : IObjectPoolItem
                     // A step is capped at 0.44 per frame and at the gap left, so a frame spike
                     // cannot jump past the target. At speed 1 and 16 ms the step is 0.016.
                     float step = Speed * Time.deltaTime;
-                    step = Mathf.Clamp(step, 0f, Mathf.Min(0.44f, Vector3.Distance(CurrentTilePos, NextTilePos)));
+                    step = Mathf.Clamp(step, 0f, Mathf.Min(WordGameConstData.TileWidth, Vector3.Distance(CurrentTilePos, NextTilePos)));
                     CurrentTilePos += step * direction;
                     go.transform.position = CurrentTilePos;
 
@@ -434,7 +434,7 @@ public class DotBase : IObjectPoolItem
                     //Y对应Row
                     Vector3 pos = GameEntry.ChunkList.CurrentChunk.GetPos(args.Pos.y, args.Pos.x);
                     WordSoundEntity data = GameEntry.DataTable.WordSoundDB.GetEntity(WordData.WordSound);
-                    if (Vector3.Distance(pos, CurrentTilePos) <= WordData.WordSoundScope * 0.44f)
+                    if (Vector3.Distance(pos, CurrentTilePos) <= WordData.WordSoundScope * WordGameConstData.TileWidth)
                     {
                               // DelayTime is in milliseconds; 500 becomes a 0.5 s schedule delay.
                               // PlayType 2 means the sound repeats.
