@@ -18,7 +18,7 @@ public class ItemMgr : EntityMgrBase, IObjectPoolItem
         //无需处理
     }
 
-    public Item GetNpc(Vector2Int key)
+    public Item GetItem(Vector2Int key)
     {
         if (ItemList.ContainsKey(key))
         {
@@ -51,10 +51,10 @@ public class ItemMgr : EntityMgrBase, IObjectPoolItem
         }
         else
         {
-            var Item = GameEntry.ObjPool.Alloc<Item>();
-            Item.InitData(key.x, MyChunk);
-            Item.DotBaseList.Add(dot);
-            ItemList.Add(key, Item);
+            var item = GameEntry.ObjPool.Alloc<Item>();
+            item.InitData(key.x, MyChunk);
+            item.DotBaseList.Add(dot);
+            ItemList.Add(key, item);
         }
 
         dot.SetColor(myColor);
@@ -116,7 +116,7 @@ public class ItemMgr : EntityMgrBase, IObjectPoolItem
         userData.scale = scale;
         userData.c = color;
         // The event is sent immediately, so handlers run before the item is released and removed.
-        GameEntry.Event.SendImmediately(45, userData);
+        GameEntry.Event.SendImmediately(EventID.AddWordItem, userData);
 
 
         item.Release();
