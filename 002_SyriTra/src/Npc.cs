@@ -64,7 +64,7 @@ public class Npc : Entity
                     // always plays through the first dot, so DotBaseList must not be empty.
                     foreach (var dot in DotBaseList)
                     {
-                              if (Vector3.Distance(MyChunk.GetPos(args.Pos.y, args.Pos.x), dot.CurrentTilePos) <= MyTemplate.NpcSoundScope * 0.44f)
+                              if (Vector3.Distance(MyChunk.GetPos(args.Pos.y, args.Pos.x), dot.CurrentTilePos) <= MyTemplate.NpcSoundScope * WordGameConstData.TileWidth)
                               {
                                         isVaild = true;
                                         break;
@@ -99,7 +99,7 @@ public class Npc : Entity
                               Pos = pos,
                               SpritePath = MyTemplate.NpcEmoji
                     };
-                    GameEntry.UI.OpenUIForm((int)UIFormId.UINpcBubbler, param);
-                    GameEntry.UI.OpenUIForm((int)UIFormId.UIWordDialogue, this);
+                    GameEntry.UI.OpenUIForm(UIFormId.UINpcBubbler, param);
+                    GameEntry.UI.OpenUIForm(UIFormId.UIWordDialogue, this);
           }
 }
