@@ -27,7 +27,7 @@ namespace GFScripts.WordGame
             // data is replaced, or the old listeners stay attached.
             switch (_currentTaskData.TaskType)
             {
-                case 1: //移动
+                case WordTaskType.UnFinishTile: //移动
                     if (isAdd) { GameEntry.Event.AddListenner((int)GameResList.Event.PLAYER_MOVE_COMPLETE, ChangeTaskDataWithMove); }
                     else { GameEntry.Event.RemoveListenner((int)GameResList.Event.PLAYER_MOVE_COMPLETE, ChangeTaskDataWithMove); }
                     break;
@@ -50,8 +50,8 @@ namespace GFScripts.WordGame
                     }
                     break;
                 case 4: //道具
-                    if (isAdd) { GameEntry.Event.AddListenner((int)EventId.UpDataBackPack, ChangeTaskDataWithItem); }
-                    else { GameEntry.Event.RemoveListenner((int)EventId.UpDataBackPack, ChangeTaskDataWithItem); }
+                    if (isAdd) { GameEntry.Event.AddListenner(EventId.UpDataBackPack, ChangeTaskDataWithItem); }
+                    else { GameEntry.Event.RemoveListenner(EventId.UpDataBackPack, ChangeTaskDataWithItem); }
                     break;
             }
         }
@@ -165,7 +165,7 @@ namespace GFScripts.WordGame
         private void ChangeTaskDataWithMove(int eventID, bool isImmediately, IUserData userData) {
             if (_currentTaskData.IsComplete) return ;
 
-            if (_currentTaskData.TaskType != 1) { return; }
+            if (_currentTaskData.TaskType != WordTaskType.UnFinishTile) { return; }
 
             PlayerMoveEvent e = userData as PlayerMoveEvent;
 
