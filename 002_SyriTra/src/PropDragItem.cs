@@ -43,11 +43,10 @@ public class PropDragItem : MonoBehaviour, IBeginDragHandler, IEndDragHandler, I
 
     public void OnBeginDrag(PointerEventData eventData)
     {
-        Vector2 vector2 = Vector2.zero;
-        vector2 = eventData.delta;
+        Vector2 delta = eventData.delta;
         // A mostly vertical first motion drags the icon. A mostly horizontal one scrolls the list.
         // An empty slot (no sprite) always scrolls.
-        if (Mathf.Abs(vector2.x) < Mathf.Abs(vector2.y) && _icon.sprite != null)
+        if (Mathf.Abs(delta.x) < Mathf.Abs(delta.y) && _icon.sprite != null)
         {
             _isDragItem = true;
             // Reparenting to the pack root lets the icon draw above the list and leave its scroll
@@ -118,13 +117,13 @@ public class PropDragItem : MonoBehaviour, IBeginDragHandler, IEndDragHandler, I
         // Restored here because OnItemBeginDrag turns it off so raycasts reach what lies under the
         // icon.
         _icon.raycastTarget = true;
-        Camera u = GameEntry.Context.GetContext<GameContext>().UICamera;
-        Camera m = GameEntry.Context.GetContext<GameContext>().MainCamera;
+        Camera uiCamera = GameEntry.Context.GetContext<GameContext>().UICamera;
+        Camera mainCamera = GameEntry.Context.GetContext<GameContext>().MainCamera;
 
         // The drop point is taken as a UI-camera viewport position and projected through the main
         // camera to find the board cell.
-        var cameraPos = u.ScreenToViewportPoint(Input.mousePosition);
-        var pointPos = m.ViewportToWorldPoint(cameraPos);
+        var cameraPos = uiCamera.ScreenToViewportPoint(Input.mousePosition);
+        var pointPos = mainCamera.ViewportToWorldPoint(cameraPos);
         // Use takes priority over drop. An item whose area covers the cell is used, not dropped.
         if (CheckCanUseProp(pointPos, propId))
         {
