@@ -98,17 +98,17 @@ public class PropDataMgr : IDisposable
              propQuality[itemId] = entity.UseNum;
             
             
-            CommonEvent stringEvent = GameEntry.Event.GetUserData<CommonEvent>();
-            stringEvent.IntValue = itemId;
+            CommonEvent qualityEvent = GameEntry.Event.GetUserData<CommonEvent>();
+            qualityEvent.IntValue = itemId;
            
-            GameEntry.Event.SendImmediately(EventId.AddQualityItem, stringEvent);
+            GameEntry.Event.SendImmediately(EventId.AddQualityItem, qualityEvent);
         }
 
-        PropItemEvent ee = GameEntry.Event.GetUserData<PropItemEvent>();
-        ee.ItemId = e.ItemId;
+        PropItemEvent backPackEvent = GameEntry.Event.GetUserData<PropItemEvent>();
+        backPackEvent.ItemId = e.ItemId;
         // Sends the new total held for this id, not the amount just picked up.
-        ee.ItemCount = propDic[itemId];
-        GameEntry.Event.SendImmediately(EventId.UpDataBackPack, ee);
+        backPackEvent.ItemCount = propDic[itemId];
+        GameEntry.Event.SendImmediately(EventId.UpDataBackPack, backPackEvent);
     }
 
     /// <summary>
@@ -129,9 +129,9 @@ public class PropDataMgr : IDisposable
             {
                 propQuality.Remove(e.ItemId);
                 propDic.Remove(e.ItemId);
-                CommonEvent stringEvent = GameEntry.Event.GetUserData<CommonEvent>();
-                stringEvent.IntValue = e.ItemId;
-                GameEntry.Event.SendImmediately(EventId.RemoveQualityItem, stringEvent);
+                CommonEvent qualityEvent = GameEntry.Event.GetUserData<CommonEvent>();
+                qualityEvent.IntValue = e.ItemId;
+                GameEntry.Event.SendImmediately(EventId.RemoveQualityItem, qualityEvent);
             }
         }
         else
@@ -144,10 +144,10 @@ public class PropDataMgr : IDisposable
         }
 
         // Sends the new total held for this id, as a pickup does.
-        PropItemEvent ee = GameEntry.Event.GetUserData<PropItemEvent>();
-        ee.ItemId = e.ItemId;
-        ee.ItemCount = GetItemCountWithID(e.ItemId);
-        GameEntry.Event.SendImmediately(EventId.UpDataBackPack, ee);
+        PropItemEvent backPackEvent = GameEntry.Event.GetUserData<PropItemEvent>();
+        backPackEvent.ItemId = e.ItemId;
+        backPackEvent.ItemCount = GetItemCountWithID(e.ItemId);
+        GameEntry.Event.SendImmediately(EventId.UpDataBackPack, backPackEvent);
     }
 
     /// <summary>
@@ -171,8 +171,8 @@ public class PropDataMgr : IDisposable
             propQuality.Remove(itemId);
         }
 
-        UserPropEvent ee = GameEntry.Event.GetUserData<UserPropEvent>();
-        GameEntry.Event.SendImmediately(EventId.UsePropSuccess, ee);
+        UserPropEvent successEvent = GameEntry.Event.GetUserData<UserPropEvent>();
+        GameEntry.Event.SendImmediately(EventId.UsePropSuccess, successEvent);
     }
 
     /// <summary>
@@ -195,8 +195,8 @@ public class PropDataMgr : IDisposable
             propQuality.Remove(itemId);
         }
 
-        UserPropEvent ee = GameEntry.Event.GetUserData<UserPropEvent>();
-        GameEntry.Event.SendImmediately(EventId.UsePropSuccess, ee);
+        UserPropEvent successEvent = GameEntry.Event.GetUserData<UserPropEvent>();
+        GameEntry.Event.SendImmediately(EventId.UsePropSuccess, successEvent);
     }
 
     /// <summary>
@@ -212,8 +212,8 @@ public class PropDataMgr : IDisposable
         propDic.Clear();
         ItemList.Clear();
         propQuality.Clear();
-        UserPropEvent ee = GameEntry.Event.GetUserData<UserPropEvent>();
-        GameEntry.Event.SendImmediately(EventId.UsePropSuccess, ee);
+        UserPropEvent successEvent = GameEntry.Event.GetUserData<UserPropEvent>();
+        GameEntry.Event.SendImmediately(EventId.UsePropSuccess, successEvent);
     }
 
     /// <summary>
@@ -299,10 +299,10 @@ public class PropDataMgr : IDisposable
         foreach (var kv in propDic)
         {
             WordItemEntity entity = GameEntry.DataTable.WordItemDB.GetEntity(kv.Key);
-            int A = propDic[kv.Key] / entity.SuperpositionUP;
-            int B = propDic[kv.Key] % entity.SuperpositionUP;
-            total += A;
-            if (B != 0)
+            int fullGrids = propDic[kv.Key] / entity.SuperpositionUP;
+            int remainder = propDic[kv.Key] % entity.SuperpositionUP;
+            total += fullGrids;
+            if (remainder != 0)
             {
                 total += 1;
             }
@@ -321,17 +321,17 @@ public class PropDataMgr : IDisposable
         int[] results = new int[2];
         int gridTotal = 0;
         WordItemEntity entity = GameEntry.DataTable.WordItemDB.GetEntity(id);
-        int item = entity.SuperpositionUP;
-        int A = propDic[id] / item;
-        int B = propDic[id] % item;
-        gridTotal = A;
-        if (B != 0)
+        int stackLimit = entity.SuperpositionUP;
+        int fullGrids = propDic[id] / stackLimit;
+        int remainder = propDic[id] % stackLimit;
+        gridTotal = fullGrids;
+        if (remainder != 0)
         {
-            gridTotal = A + 1;
+            gridTotal = fullGrids + 1;
         }
 
         results[0] = gridTotal;
-        results[1] = B;
+        results[1] = remainder;
         return results;
     }
 
