@@ -123,13 +123,13 @@ namespace GFScripts.WordGame.LevelFlow
         {
             var cfg = GameEntry.DataTable.WordLevelFlowDB.GetEntity(flowId);
 
-            // This local copy shadows the field, and the field is left unchanged. Every member is
+            // This is a local copy; the _currentFlowData field is left unchanged. Every member is
             // assigned before return.
-            LevelFlowData _currentFlowData;
-            _currentFlowData.FlowID = cfg.Id;
-            _currentFlowData.FlowType = cfg.EventType;
-            _currentFlowData.FlowParam = cfg.Param1;
-            return _currentFlowData;
+            LevelFlowData flowData;
+            flowData.FlowID = cfg.Id;
+            flowData.FlowType = cfg.EventType;
+            flowData.FlowParam = cfg.Param1;
+            return flowData;
         }
 
 
