@@ -31,15 +31,15 @@ public class MultiKeyDictionary<T1, T2, T3>
     /// </summary>
     public bool ContainsKey(T1 key1, T2 key2)
     {
-        Dictionary<T2, T3> docDic;
+        Dictionary<T2, T3> dictionary;
 
-        TryGetValue(key1, out docDic);
+        TryGetValue(key1, out dictionary);
         // Missing key1 returns false without adding a table.
-        if (docDic == null)
+        if (dictionary == null)
         {
             return false;
         }
 
-        return docDic.ContainsKey(key2);
+        return dictionary.ContainsKey(key2);
     }
 }
