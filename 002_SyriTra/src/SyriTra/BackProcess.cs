@@ -15,16 +15,16 @@ namespace SyriTra
         {
             base.OnEnter();
             // 关闭暂停窗口
-            GameEntry.UI.CloseUIForm((int)UIFormId.UIPause);
+            GameEntry.UI.CloseUIForm(UIFormId.UIPause);
             // 关闭玩家状态栏
-            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
+            GameEntry.UI.CloseUIForm(UIFormId.UIFight);
             // 关闭倍镜
-            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
+            GameEntry.UI.CloseUIForm(UIFormId.UIFight);
             // 关闭开火按钮
-            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
+            GameEntry.UI.CloseUIForm(UIFormId.UIFight);
             
             //获取数据
-            CommonEvent data = (CommonEvent)GameEntry.Event.GetUserData<CommonEvent>();
+            CommonEvent data = GameEntry.Event.GetUserData<CommonEvent>();
             // Sent before the scene load starts, so listeners run while the fight scene is still
             // loaded.
             GameEntry.Event.SendImmediately((int)CommonEventId.FightFinish, data);

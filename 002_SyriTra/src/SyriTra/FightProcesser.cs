@@ -46,11 +46,11 @@ namespace SyriTra
             if (_exitCommand == 0)
             {
                 // 打开暂停界面
-                GameEntry.UI.OpenUIForm((int)UIFormId.UIPause, null);
+                GameEntry.UI.OpenUIForm(UIFormId.UIPause, null);
             }
             else if (_exitCommand == 1)
             {
-                GameEntry.UI.CloseUIForm((int)UIFormId.UIPause);
+                GameEntry.UI.CloseUIForm(UIFormId.UIPause);
             }
         }
 
@@ -182,14 +182,14 @@ namespace SyriTra
             GameEntry.Sdk.SendCustomEvent(SDKEventID.PlayerDie, null, null);
 
             // 关闭暂停窗口
-            GameEntry.UI.CloseUIForm((int)UIFormId.UIPause);
+            GameEntry.UI.CloseUIForm(UIFormId.UIPause);
             // 关闭倍镜
-            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
+            GameEntry.UI.CloseUIForm(UIFormId.UIFight);
             // 关闭开火按钮
-            GameEntry.UI.CloseUIForm((int)UIFormId.UIFight);
+            GameEntry.UI.CloseUIForm(UIFormId.UIFight);
 
             _running = false;
-            GameEntry.UI.OpenUIForm((int)UIFormId.UIResultFail, null);
+            GameEntry.UI.OpenUIForm(UIFormId.UIResultFail, null);
             // 停止回调
             StopProcess();
         }
@@ -296,8 +296,8 @@ namespace SyriTra
             // 处理后台事件
             if (_backgroundProcessBase != null)
             {
-                ProcessResult ret1 = _backgroundProcessBase.OnExecute(deltaTime);
-                if (ret1 == ProcessResult.Next)
+                ProcessResult backgroundResult = _backgroundProcessBase.OnExecute(deltaTime);
+                if (backgroundResult == ProcessResult.Next)
                 {
                     _completeProcessList.Add(_backgroundProcessBase);
                     _backgroundProcessBase = null;
@@ -335,16 +335,16 @@ namespace SyriTra
                 // Sound entry 5 plays when every stage is done. If it is missing, this returns
                 // with _running still true, and the check repeats every frame without opening the
                 // win screen.
-                WordSoundEntity wordData = GameEntry.DataTable.WordSoundDB.GetEntity(5);
-                if (wordData == null)
+                WordSoundEntity soundData = GameEntry.DataTable.WordSoundDB.GetEntity(5);
+                if (soundData == null)
                 {
                     return;
                 }
 
-                string audioPath=wordData.Value;
+                string audioPath=soundData.Value;
                 GameEntry.AudioMgr.PlayMultipleSound(audioPath,false);
                 
-                GameEntry.UI.OpenUIForm((int)UIFormId.UIResultWin, null);
+                GameEntry.UI.OpenUIForm(UIFormId.UIResultWin, null);
                 
                 // Clearing _running and setting _finished stops both stage execution and fight
                 // context updates.
