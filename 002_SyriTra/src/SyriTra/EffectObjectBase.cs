@@ -34,9 +34,9 @@ namespace SyriTra
         /// </summary>
         private void GenId()
         {
-            var context = GameEntry.Context.GetContext<SceneContext>().SceneEffectMgr;
-            Id = context.SceneCount;
-            context.SceneCount++;
+            var effectMgr = GameEntry.Context.GetContext<SceneContext>().SceneEffectMgr;
+            Id = effectMgr.SceneCount;
+            effectMgr.SceneCount++;
 
         }
 
