@@ -24,25 +24,25 @@ public class SetPlayerPosition : FlowActionBase
         base.OnStart();
 
         var gameCtx= GameEntry.Context.GetContext<GameContext>();
-        Vector2 rsValue= gameCtx.GetViewAngle();
+        Vector2 viewAngle= gameCtx.GetViewAngle();
         // The left-right total is the range plus view angle x plus 5, at least 60. For example, 25
-        // + 20 + 5 = 50 becomes 60, giving p1 ≈ 0.42.
-        float value1=CameraRotationRangeLeftRight + rsValue.x + 5;
-        if (value1 < 60)
+        // + 20 + 5 = 50 becomes 60, giving leftRightRatio ≈ 0.42.
+        float leftRightTotal=CameraRotationRangeLeftRight + viewAngle.x + 5;
+        if (leftRightTotal < 60)
         {
-            value1 = 60;
+            leftRightTotal = 60;
         }
-        float p1=CameraRotationRangeLeftRight/ value1;
+        float leftRightRatio=CameraRotationRangeLeftRight/ leftRightTotal;
 
-        float  value2 =CameraRotationRangeUpDown + rsValue.y ;
+        float  upDownTotal =CameraRotationRangeUpDown + viewAngle.y ;
         // An up-down total below 60 is replaced by 300. For example, 60 - 10 = 50 becomes 300,
-        // giving p2 = 0.2.
-        if (value2 < 60)
+        // giving upDownRatio = 0.2.
+        if (upDownTotal < 60)
         {
-            value2 = 300;
+            upDownTotal = 300;
         }
         
-        float p2=CameraRotationRangeUpDown/ value2;
+        float upDownRatio=CameraRotationRangeUpDown/ upDownTotal;
     }
 
     public override TaskStatus OnUpdate()
