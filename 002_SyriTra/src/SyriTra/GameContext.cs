@@ -55,10 +55,10 @@ namespace SyriTra
 		/// </summary>
 		public void SetCameraActivityScope(GameObject go)
 		{
-			PolygonCollider2D boxCollider2D = go.GetComponent<PolygonCollider2D>();
-			if (boxCollider2D == null) 
+			PolygonCollider2D polygonCollider2D = go.GetComponent<PolygonCollider2D>();
+			if (polygonCollider2D == null) 
 				return;
-			MyConfiner2D.m_BoundingShape2D = boxCollider2D;
+			MyConfiner2D.m_BoundingShape2D = polygonCollider2D;
 			return;
 		}
 		
@@ -84,9 +84,9 @@ namespace SyriTra
 		public Vector2 GetViewAngle()
 		{
 			Vector2 angle = new Vector2();
-			Vector3 leftViewportTrans = new Vector3(1, 0.5f, MainCamera.farClipPlane);
+			Vector3 rightViewportTrans = new Vector3(1, 0.5f, MainCamera.farClipPlane);
 			//视口转化成世界点坐标
-			leftViewportTrans = MainCamera.ViewportToWorldPoint(leftViewportTrans);
+			rightViewportTrans = MainCamera.ViewportToWorldPoint(rightViewportTrans);
 
 			Vector3 centerViewportTrans = new Vector3(0.5f, 0.5f, MainCamera.farClipPlane);
 
@@ -108,8 +108,8 @@ namespace SyriTra
 
 			angle.y = (float)s * 2 * Mathf.Rad2Deg;
 
-			float b = Vector3.Distance(leftViewportTrans, centerViewportTrans);
-			c = Vector3.Distance(leftViewportTrans, MainCamera.transform.position);
+			float b = Vector3.Distance(rightViewportTrans, centerViewportTrans);
+			c = Vector3.Distance(rightViewportTrans, MainCamera.transform.position);
 
 			s = System.Math.Asin(b / c);
 
