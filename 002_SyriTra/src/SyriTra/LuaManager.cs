@@ -54,11 +54,11 @@ namespace SyriTra
         {
             if (m_CurrAssetBundle == null || !m_CurrAssetBundle.IsAlive)
             {
-                GameEntry.ResourceLoader.LoadAssetBundle(m_luaABFileName, null, (AssetBundle dataTableBundle) =>
+                GameEntry.ResourceLoader.LoadAssetBundle(m_luaABFileName, null, (AssetBundle luaBundle) =>
                 {
-                    if (dataTableBundle != null)
+                    if (luaBundle != null)
                     {
-                        m_CurrAssetBundle = new WeakReference(dataTableBundle);
+                        m_CurrAssetBundle = new WeakReference(luaBundle);
                         // Main only runs after the bundle has arrived. If the load fails, nothing
                         // runs and no error is raised here.
                         this.DoString("require 'Main'");
@@ -93,8 +93,7 @@ namespace SyriTra
             {
                 return null;
             }
-            byte[] luaCodeBytes;
-            luaCodeBytes = asset.bytes;
+            byte[] luaCodeBytes = asset.bytes;
             // A UTF-8 byte order mark (EF BB BF) is overwritten with three spaces so the Lua
             // parser does not choke on it.
             if (luaCodeBytes.Length >= 3 && luaCodeBytes[0] == 239 && luaCodeBytes[1] == 187 && luaCodeBytes[2] == 191)
@@ -113,13 +112,13 @@ namespace SyriTra
         /// </summary>
         public void SendHttpData(string url, HttpSendDataCallBack callBack, LuaTable luaTable)
         {
-            string value;
+            string key;
             HttpManager.HttpUserPostData postData = GameEntry.Http.GetHttpUserPostData();
             System.Collections.IEnumerator keypairs = luaTable.GetKeys().GetEnumerator();
             while (keypairs.MoveNext())
             {
-                value = keypairs.Current.ToString();
-                postData[value] = luaTable.GetInPath<string>(value);
+                key = keypairs.Current.ToString();
+                postData[key] = luaTable.GetInPath<string>(key);
             }
 
             GameEntry.Http.SendData(url,callBack,true,postData);
