@@ -39,7 +39,7 @@ namespace SyriTra
 
             // Waits until form 1 is no longer loading. _loadingLoaded is never reset, so the table
             // setup runs once.
-            if (!_loadingLoaded && !GameEntry.UI.IsLoading(1))
+            if (!_loadingLoaded && !GameEntry.UI.IsLoading(UIFormId.UILoading))
             {
                 _loadingLoaded = true;
                 GameEntry.Context.GetContext<GameContext>().Loading.gameObject.SetActive(false);
