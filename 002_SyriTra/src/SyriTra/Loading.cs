@@ -33,7 +33,7 @@ namespace SyriTra
             
             var size = Progress.sizeDelta;
             // A full bar is 625 units wide, so 40% gives 625 × 40 / 100 = 250.
-            size.x = (float)(625*progress/100) ;
+            size.x = 625*progress/100;
             Progress.sizeDelta = size;
         }
 

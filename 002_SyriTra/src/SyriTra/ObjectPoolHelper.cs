@@ -68,7 +68,7 @@ namespace SyriTra
         {
             if (m_PathToAssetTransforms.ContainsKey(path))
             {
-                return m_PathToAssetTransforms[path] as Transform;
+                return m_PathToAssetTransforms[path];
             }
 
             return null;
