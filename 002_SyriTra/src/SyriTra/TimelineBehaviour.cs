@@ -51,7 +51,7 @@ namespace SyriTra
         
         
         
-        public void BindCinemachine(Cinemachine.CinemachineBrain value)
+        public void BindCinemachine(Cinemachine.CinemachineBrain brain)
         {
             // The binding maps are built lazily the first time they are used. They stay null when
             // there is no director or no playable asset, and the check below handles that case.
@@ -60,14 +60,14 @@ namespace SyriTra
             {
                 return;
             }
-            var vType = value.GetType();
+            var vType = brain.GetType();
             foreach (var data in _bindings)
             {
                 // Every output whose target type matches the brain's exact runtime type is bound,
                 // so all Cinemachine tracks get the same camera brain.
                 if (data.Value.outputTargetType == vType)
                 {
-                    _dirctor.SetGenericBinding(data.Value.sourceObject, value);
+                    _dirctor.SetGenericBinding(data.Value.sourceObject, brain);
                 }
             }
         }
@@ -166,20 +166,20 @@ namespace SyriTra
                     continue;
                 }
 
-                Dictionary<string, PlayableAsset> ans = new Dictionary<string, PlayableAsset>();
+                Dictionary<string, PlayableAsset> trackClips = new Dictionary<string, PlayableAsset>();
                 if (_clips.ContainsKey(name))
                 {
                     _clips.Remove(name);
                 }
-                _clips.Add(name,ans);
+                _clips.Add(name,trackClips);
                 var clips = ta.GetClips();
                 foreach (TimelineClip tc in clips)
                 {
                     string clipName = tc.displayName;
                     // When clips share a display name, only the first one on the track is kept.
-                    if (!ans.ContainsKey(clipName))
+                    if (!trackClips.ContainsKey(clipName))
                     {
-                        ans.Add(clipName, tc.asset as PlayableAsset);
+                        trackClips.Add(clipName, tc.asset as PlayableAsset);
                     }
                 }
             }
