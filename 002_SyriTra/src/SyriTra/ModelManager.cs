@@ -40,8 +40,7 @@ namespace SyriTra
         
         public T GetModel<T>()where T:ModelBase
         {
-            var opType = typeof(T);
-            return GetModel(opType) as T;
+            return GetModel(typeof(T)) as T;
         }
 
         /// <summary>
