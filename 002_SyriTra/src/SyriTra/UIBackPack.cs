@@ -260,14 +260,14 @@ namespace SyriTra
 
         protected override void OnOpenForm(object userData)
         {
-            GameEntry.Event.AddListenner((int) EventId.UpDataBackPack, UserProp);
-            GameEntry.Event.AddListenner((int) EventId.UsePropSuccess, UserProp);
+            GameEntry.Event.AddListenner(EventId.UpDataBackPack, UserProp);
+            GameEntry.Event.AddListenner(EventId.UsePropSuccess, UserProp);
             GameEntry.Event.AddListenner((int) GameEventName.TASK_DESC_CHANGE_EVENT, UpdateTaskName);
             GameEntry.Event.AddListenner((int) GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, ResetTaskName);
-            GameEntry.Event.AddListenner((int) EventID.AddWordItem, OnWordAddItem);
+            GameEntry.Event.AddListenner(EventID.AddWordItem, OnWordAddItem);
             GameEntry.Event.AddListenner((int) Constant.EventID.ShowPackItem, ShowBackPack);
             GameEntry.Event.AddListenner((int) Constant.EventID.HidePackItem, HideBackPack);
-            GameEntry.Event.AddListenner((int) EventId.PackFull, ShowTip);
+            GameEntry.Event.AddListenner(EventId.PackFull, ShowTip);
             
             
             GFScripts.WordGame.FlowTaskData data = GameEntry.FlowTaskManage.CurrentTaskdata;
@@ -290,14 +290,14 @@ namespace SyriTra
 
         protected override void OnCloseForm()
         {
-            GameEntry.Event.RemoveListenner((int) EventId.UpDataBackPack, UserProp);
-            GameEntry.Event.RemoveListenner((int) EventId.UsePropSuccess, UserProp);
+            GameEntry.Event.RemoveListenner(EventId.UpDataBackPack, UserProp);
+            GameEntry.Event.RemoveListenner(EventId.UsePropSuccess, UserProp);
             GameEntry.Event.RemoveListenner((int) GameEventName.TASK_DESC_CHANGE_EVENT, UpdateTaskName);
             GameEntry.Event.RemoveListenner((int) GameEventName.TASK_TO_NPC_TIPS_COMPLETE_OR_NEW_EVENT, ResetTaskName);
-            GameEntry.Event.RemoveListenner((int) EventID.AddWordItem, OnWordAddItem);
+            GameEntry.Event.RemoveListenner(EventID.AddWordItem, OnWordAddItem);
             GameEntry.Event.RemoveListenner((int) Constant.EventID.ShowPackItem, ShowBackPack);
             GameEntry.Event.RemoveListenner((int) Constant.EventID.HidePackItem, HideBackPack);
-            GameEntry.Event.RemoveListenner((int) EventId.PackFull, ShowTip);
+            GameEntry.Event.RemoveListenner(EventId.PackFull, ShowTip);
             // Every listener added in OnOpenForm must be removed here, or closed forms would keep
             // receiving events.
             base.OnCloseForm();

@@ -32,7 +32,7 @@ namespace SyriTra
         private void RestartLevel()
         {
             GameEntry.AudioMgr.BtnClickSound();
-            GameEntry.UI.OpenUIForm((int) UIFormId.UIWordMain);
+            GameEntry.UI.OpenUIForm(UIFormId.UIWordMain);
             GameEntry.Fight.ExitLevel();
             Close();
         }
@@ -43,15 +43,15 @@ namespace SyriTra
             // only other code showing it blocks this.
             if(_flagImg.IsActive())return;
             GameEntry.AudioMgr.BtnClickSound();
-            GameEntry.UI.OpenUIForm((int) UIFormId.UIWordMain);
+            GameEntry.UI.OpenUIForm(UIFormId.UIWordMain);
             GameEntry.Fight.ExitLevel();
             Close();
         }
 
         protected override void OnOpenForm(object userData)
         {
-            GameEntry.UI.CloseUIForm((int) UIFormId.UIJoystick);
-            GameEntry.UI.CloseUIForm((int) UIFormId.UIBackPack);
+            GameEntry.UI.CloseUIForm(UIFormId.UIJoystick);
+            GameEntry.UI.CloseUIForm(UIFormId.UIBackPack);
             _flagImg.gameObject.SetActive(false);
 
            

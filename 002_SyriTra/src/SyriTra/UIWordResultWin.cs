@@ -32,7 +32,7 @@ namespace SyriTra
         private void RestartLevel()
         {
             GameEntry.AudioMgr.BtnClickSound();
-            GameEntry.UI.OpenUIForm((int) UIFormId.UIWordMain);
+            GameEntry.UI.OpenUIForm(UIFormId.UIWordMain);
             GameEntry.Fight.ExitLevel();
             Close();
         }
@@ -54,9 +54,9 @@ namespace SyriTra
 
         protected override void OnOpenForm(object userData)
         {
-            GameEntry.UI.CloseUIForm((int) UIFormId.UIJoystick);
-            GameEntry.UI.CloseUIForm((int) UIFormId.UIBackPack);
-            GameEntry.UI.CloseUIForm((int) UIFormId.UIWordFlowTaskEnd);
+            GameEntry.UI.CloseUIForm(UIFormId.UIJoystick);
+            GameEntry.UI.CloseUIForm(UIFormId.UIBackPack);
+            GameEntry.UI.CloseUIForm(UIFormId.UIWordFlowTaskEnd);
             _flagImg.gameObject.SetActive(false);
 
             // Winning the group's current level moves the group on; a replayed done level leaves it

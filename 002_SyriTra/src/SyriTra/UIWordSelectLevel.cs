@@ -199,7 +199,7 @@ namespace SyriTra
         private void  BackMainHandler()
         {
             GameEntry.AudioMgr.BtnClickSound();
-            GameEntry.UI.OpenUIForm((int) UIFormId.UIWordMain);
+            GameEntry.UI.OpenUIForm(UIFormId.UIWordMain);
             Close();
         }
 
