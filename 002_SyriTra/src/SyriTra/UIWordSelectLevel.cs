@@ -71,12 +71,12 @@ namespace SyriTra
 
         private void UpdateList()
         {
-            var num = _content.transform.childCount;
-            if ( num > 0)
+            var count = _content.transform.childCount;
+            if ( count > 0)
             {
                 // Children are destroyed from last to first so removing one does not shift the
                 // indexes still to visit.
-                for (int i = num - 1; i >= 0; i--)
+                for (int i = count - 1; i >= 0; i--)
                 {
                     // Destroy takes effect at the end of the frame, so old items still count as
                     // children until then.
@@ -95,50 +95,50 @@ namespace SyriTra
                 // Items load asynchronously, so their sibling order can follow load completion
                 // rather than index; an item that arrives after the list was rebuilt goes back to
                 // the pool.
-                GameEntry.ObjectPoolHelper.LoadAssetTrans(PoolGrade.Cache,"UI/UIPrefab/FormChinese/UI_WordSelectLevelItem",transform1=>
+                GameEntry.ObjectPoolHelper.LoadAssetTrans(PoolGrade.Cache,"UI/UIPrefab/FormChinese/UI_WordSelectLevelItem",item=>
                 {
                     if (version != _listVersion)
                     {
-                        RemoveItem(transform1);
+                        RemoveItem(item);
                         return;
                     }
-                    AddItem(transform1,index);
+                    AddItem(item,index);
                 });
             }
             
         }
 
-        private void AddItem(Transform transform1,int index)
+        private void AddItem(Transform item,int index)
         {
-            transform1.gameObject.SetActive(true);
+            item.gameObject.SetActive(true);
             // The item is reparented, then its local position and scale are reset so the grid
             // places it at unit size.
-            transform1.SetParent(_content.transform);
-            transform1.localPosition = Vector3.zero;
-            transform1.localScale = Vector3.one;
+            item.SetParent(_content.transform);
+            item.localPosition = Vector3.zero;
+            item.localScale = Vector3.one;
 
-            var img = transform1.Find("UnlockImg");
-            var img2 =transform1.Find("LockImg");
+            var unlockImg = item.Find("UnlockImg");
+            var lockImg =item.Find("LockImg");
 
-            var name = transform1.Find("LevelName");
-            var content = transform1.Find("LevelText");
+            var name = item.Find("LevelName");
+            var content = item.Find("LevelText");
 
             name.GetComponent<Text>().text = _currentGroupData.GetLevelName(index);
             content.GetComponent<Text>().text = _currentGroupData.GetLevelNumberText(index);
 
 
-            var flag = transform1.Find("flag");
+            var flag = item.Find("flag");
 
             if (index < _currentGroupData.CurrentLevelIndex)
             {
-                img.gameObject.SetActive(false);
-                img2.gameObject.SetActive(true);
+                unlockImg.gameObject.SetActive(false);
+                lockImg.gameObject.SetActive(true);
                 flag.gameObject.SetActive(false);
                 content.GetComponent<Text>().color = new Color(102 / 255.0f, 100 / 255.0f, 97 / 255.0f);
                 name.GetComponent<Text>().color = new Color(80 / 255.0f, 113 / 255.0f, 70 / 255.0f);
                 // Click handlers are added, never removed, so a pooled item reused here would gain
                 // an extra handler on each use.
-                transform1.GetComponent<Button>().onClick.AddListener(
+                item.GetComponent<Button>().onClick.AddListener(
                     () => StartLevelHandler(_currentGroupData.GetLevelIdWithIndex(index),index)
                     );
                 
@@ -146,12 +146,12 @@ namespace SyriTra
             }
             else if (index == _currentGroupData.CurrentLevelIndex)
             {
-                img.gameObject.SetActive(false);
-                img2.gameObject.SetActive(true);
+                unlockImg.gameObject.SetActive(false);
+                lockImg.gameObject.SetActive(true);
                 flag.gameObject.SetActive(true);
                 content.GetComponent<Text>().color = new Color(102 / 255.0f, 100 / 255.0f, 97 / 255.0f);
                 name.GetComponent<Text>().color =  new Color (198 / 255.0f, 108 / 255.0f, 83 / 255.0f);
-                transform1.GetComponent<Button>().onClick.AddListener(
+                item.GetComponent<Button>().onClick.AddListener(
                     () => StartLevelHandler(_currentGroupData.GetLevelIdWithIndex(index),index)
                 );
             
@@ -159,8 +159,8 @@ namespace SyriTra
             else
             {
                 // Locked items get no listener, so clicking them does nothing.
-                img.gameObject.SetActive(true);
-                img2.gameObject.SetActive(false);
+                unlockImg.gameObject.SetActive(true);
+                lockImg.gameObject.SetActive(false);
                 flag.gameObject.SetActive(false);
                 content.GetComponent<Text>().color = new Color(120 / 255.0f, 118 / 255.0f, 113 / 255.0f);
                 name.GetComponent<Text>().color =  new Color (120 / 255.0f, 118 / 255.0f, 113 / 255.0f);
@@ -169,9 +169,9 @@ namespace SyriTra
 
         }
 
-        private void RemoveItem(Transform transform1)
+        private void RemoveItem(Transform item)
         {
-            GameEntry.GameObjectPool.DeSpawn(PoolGrade.Cache, transform1);
+            GameEntry.GameObjectPool.DeSpawn(PoolGrade.Cache, item);
         }
 
         private void StartLevelHandler(int id,int index)
