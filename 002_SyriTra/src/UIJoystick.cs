@@ -97,7 +97,7 @@ public class UIJoystick : GF.UI.UIFormBase
     }
 
     //手柄移动
-    public void JoyStickMove(Vector2 vector2)
+    public void JoyStickMove(Vector2 move)
     {
         // Runs for every joystick move event; CanMove decides whether a new step may start.
         var player = GameEntry.Fight.Player;
@@ -111,7 +111,7 @@ public class UIJoystick : GF.UI.UIFormBase
 
 
 
-        MoveDirection direction = GetDirection(vector2);
+        MoveDirection direction = GetDirection(move);
 
         //展示箭头方向
         ShowDirection(direction);
@@ -310,28 +310,28 @@ public class UIJoystick : GF.UI.UIFormBase
     }
 
     //获取移动方向
-    public MoveDirection GetDirection(Vector2 vector2)
+    public MoveDirection GetDirection(Vector2 move)
     {
 
         // After normalising, each dot product is the cosine of the angle to that axis, so passing
         // Cos45 means within 45 degrees. A zero vector fails every test and gives none. At an
         // exact diagonal the first passing test wins: up, down, right, then left.
-        vector2.Normalize();
-        if (Vector2.Dot(Vector2.up, vector2) >= WordGameConstData.Cos45)
+        move.Normalize();
+        if (Vector2.Dot(Vector2.up, move) >= WordGameConstData.Cos45)
         {//夹角小于45度则为上
             return MoveDirection.up;
         }
 
-        if (Vector2.Dot(Vector2.down, vector2) >= WordGameConstData.Cos45)
+        if (Vector2.Dot(Vector2.down, move) >= WordGameConstData.Cos45)
         {
             return MoveDirection.down;
         }
 
-        if (Vector2.Dot(Vector2.right, vector2) >= WordGameConstData.Cos45)
+        if (Vector2.Dot(Vector2.right, move) >= WordGameConstData.Cos45)
         {
             return MoveDirection.right;
         }
-        if (Vector2.Dot(Vector2.left, vector2) >= WordGameConstData.Cos45)
+        if (Vector2.Dot(Vector2.left, move) >= WordGameConstData.Cos45)
         {
             return MoveDirection.left;
         }
