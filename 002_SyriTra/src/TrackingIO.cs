@@ -67,12 +67,12 @@ public class TrackingIO : ISdk
 
         // StringValue is split on ':'; fewer than two parts skips tracking, and parts after the
         // second are ignored.
-        var temp = eventData.StringValue.Split(new char[] { ':' });
-        if (temp.Length < 2)
+        var parts = eventData.StringValue.Split(new char[] { ':' });
+        if (parts.Length < 2)
         {
             return;
         }
-        Tracking.Instance.setTrackAdClick(temp[0].Trim(), temp[1].Trim());
+        Tracking.Instance.setTrackAdClick(parts[0].Trim(), parts[1].Trim());
     }
 
     void onVideoFinish(int eventID, bool isImmediately, GF.Core.Event.IUserData userData)
@@ -83,11 +83,11 @@ public class TrackingIO : ISdk
             return;
         }
 
-        var temp = eventData.StringValue.Split(new char[] { ':' });
-        if (temp.Length < 2)
+        var parts = eventData.StringValue.Split(new char[] { ':' });
+        if (parts.Length < 2)
         {
             return;
         }
-        Tracking.Instance.setTrackAdShow(temp[0].Trim(), temp[1].Trim(), eventData.BoolValue);
+        Tracking.Instance.setTrackAdShow(parts[0].Trim(), parts[1].Trim(), eventData.BoolValue);
     }
 }
