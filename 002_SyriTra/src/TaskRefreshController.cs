@@ -64,8 +64,8 @@ public class TaskRefreshController
             return;
         }
 
-        FlowTaskData _taskData = GameEntry.FlowTaskManage.CurrentTaskdata;
-        if (_taskData.IsComplete || _taskData.TaskType != WordTaskType.UnFinishTile)
+        FlowTaskData taskData = GameEntry.FlowTaskManage.CurrentTaskdata;
+        if (taskData.IsComplete || taskData.TaskType != WordTaskType.UnFinishTile)
         {
             Hide();
             return;
