@@ -32,18 +32,18 @@ namespace SyriTra
             {
                 // Rows are copied into new entity objects field by field, so fields added to the
                 // schema are dropped here until copied.
-                WordLevelEntity m_DataRow = new WordLevelEntity();
-                m_DataRow.Id = item.Id;
-                m_DataRow.Name = item.Name;
-                m_DataRow.PlayerId = item.PlayerId;
-                m_DataRow.LevelFlowId = item.LevelFlowId;
+                WordLevelEntity dataRow = new WordLevelEntity();
+                dataRow.Id = item.Id;
+                dataRow.Name = item.Name;
+                dataRow.PlayerId = item.PlayerId;
+                dataRow.LevelFlowId = item.LevelFlowId;
 
-                m_DataRow.CanGroupSentence = item.CanGroupSentence;
+                dataRow.CanGroupSentence = item.CanGroupSentence;
 
-                m_List.Add(m_DataRow);
+                m_List.Add(dataRow);
                 // Indexer assignment means a duplicate Id replaces the earlier row in the
                 // dictionary while both stay in the list.
-                m_Dic[m_DataRow.Id] = m_DataRow;
+                m_Dic[dataRow.Id] = dataRow;
             }
             // Load-complete event is sent only after all rows are indexed so listeners see a full
             // table; an empty table still sends it.
