@@ -56,9 +56,8 @@ namespace SyriTra
         private void OnHeadShot(int eventID, bool isImmediately, GF.Core.Event.IUserData userData)
         {
             GF.Common.BaseParams param = userData as GF.Common.BaseParams;
-            bool b = param.BoolParam1;
             // An event with a false flag resets the combo without showing anything.
-            if (!b)
+            if (!param.BoolParam1)
             {
                 headShotNum = 0;
                 return;
