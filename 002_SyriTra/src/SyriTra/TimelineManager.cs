@@ -92,8 +92,7 @@ namespace SyriTra
             {
                 if (data.Id == id)
                 {
-                    ret = data;
-                    return ret;
+                    return data;
                 }
             }
 
