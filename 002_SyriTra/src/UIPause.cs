@@ -45,11 +45,11 @@ public class UIPause : UIFormBase
         {
             // A prop never collected is absent from propDic and counts as 0, e.g. "0/5" when
             // Param6 is 5.
-            var num = GameEntry.PropDataMgr.propDic.ContainsKey(task.Param5)
+            var collected = GameEntry.PropDataMgr.propDic.ContainsKey(task.Param5)
                 ? GameEntry.PropDataMgr.propDic[task.Param5]
                 : 0;
-            var k = task.Param6;
-            TaskTxt.text = $"{taskData.TaskDesc}\n{string.Format("<color=#C66C53>{0}</color>",num)}/{string.Format("<color=#507146>{0}</color>",k)}";
+            var required = task.Param6;
+            TaskTxt.text = $"{taskData.TaskDesc}\n{string.Format("<color=#C66C53>{0}</color>",collected)}/{string.Format("<color=#507146>{0}</color>",required)}";
         }
     }
 
