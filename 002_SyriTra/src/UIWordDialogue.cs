@@ -30,7 +30,7 @@ public class UIWordDialogue : UIFormBase
     Button btn_next, btn_jump, btn_jump2;
     Npc myNpc;
     int currentId;
-    Tweener t;
+    Tweener typingTweener;
     String soundPath = "";
 
     protected override void OnInitFormData(object userData)
@@ -73,9 +73,9 @@ public class UIWordDialogue : UIFormBase
 
     void KillTweener()
     {
-        if (t != null)
-            t.Kill();
-        t = null;
+        if (typingTweener != null)
+            typingTweener.Kill();
+        typingTweener = null;
     }
 
     protected override void OnOpenForm(object userData)
@@ -184,8 +184,8 @@ public class UIWordDialogue : UIFormBase
         KillTweener();
         // Each line takes 1 second to type out whatever its length, and the voice stops when
         // typing completes.
-        t = txt_content.DOText(dialogueInfo.Content, 1f);
-        t.onComplete = () => { StopAudio(); };
+        typingTweener = txt_content.DOText(dialogueInfo.Content, 1f);
+        typingTweener.onComplete = () => { StopAudio(); };
     }
 
     void StopAudio()

@@ -28,7 +28,7 @@ public class UIWordMonologue : UIFormBase
     Button btn_next, btn_jump, btn_jump2;
     WordLevelFlowEntity levelFlowData;
     int currentId;
-    Tweener t;
+    Tweener typingTweener;
     private string soundPath = "";
 
     protected override void OnInitFormData(object userData)
@@ -70,9 +70,9 @@ public class UIWordMonologue : UIFormBase
 
     void KillTweener()
     {
-        if (t != null)
-            t.Kill();
-        t = null;
+        if (typingTweener != null)
+            typingTweener.Kill();
+        typingTweener = null;
     }
 
     protected override void OnOpenForm(object userData)
@@ -151,8 +151,8 @@ public class UIWordMonologue : UIFormBase
         StartAudio();
         txt_content.text = "";
         KillTweener();
-        t = txt_content.DOText(dialogueInfo.Content, 1f);
-        t.onComplete = () => { StopAudio(); };
+        typingTweener = txt_content.DOText(dialogueInfo.Content, 1f);
+        typingTweener.onComplete = () => { StopAudio(); };
     }
 
     void StopAudio()
