@@ -240,7 +240,7 @@ public class Chunk : IObjectPoolItem
         SendMapLoadingEvent(prefabNum);
     }
 
-    public IEnumerator LoadLevel2()
+    public IEnumerator ReloadLevel()
     {
         SendMapLoadStartEvent();
        

@@ -83,7 +83,7 @@ public class ChunkList : MonoBehaviour
 
         IsLoading = true;
         bool isLoaded = false;
-        // A chunk already in the list is loaded again with LoadLevel2 instead of being parsed from
+        // A chunk already in the list is loaded again with ReloadLevel instead of being parsed from
         // the asset.
         if (chunkLists.ContainsKey(mapId))
         {
@@ -108,7 +108,7 @@ public class ChunkList : MonoBehaviour
 
             if (isLoaded)
             {
-                StartCoroutine(LoadingChunk.LoadLevel2());
+                StartCoroutine(LoadingChunk.ReloadLevel());
             }
             else
             {
