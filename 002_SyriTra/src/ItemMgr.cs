@@ -114,7 +114,7 @@ public class ItemMgr : EntityMgrBase, IObjectPoolItem
         userData.StartPos = pos;
         userData.WordPath = path;
         userData.scale = scale;
-        userData.c = color;
+        userData.color = color;
         // The event is sent immediately, so handlers run before the item is released and removed.
         GameEntry.Event.SendImmediately(EventID.AddWordItem, userData);
 

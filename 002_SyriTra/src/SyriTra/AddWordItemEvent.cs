@@ -16,7 +16,7 @@ namespace SyriTra
 		public Vector3 StartPos;
 		public string WordPath;
 		public Vector3 scale;
-		public Color c;
+		public Color color;
 
 		public void OnAlloc()
 		{

@@ -7,7 +7,7 @@ namespace SyriTra
 	public static class EventID
 	{
 		/// <summary>
-		/// A word item goes to the bag (ItemMgr sends the literal 45).
+		/// A word item goes to the bag.
 		/// </summary>
 		public const int AddWordItem = 45;
 		public const int WordChangeRequest = 46;

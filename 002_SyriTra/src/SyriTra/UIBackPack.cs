@@ -309,7 +309,7 @@ namespace SyriTra
             // A task reward comes with no word from the map, so nothing flies.
             if (string.IsNullOrEmpty(e.WordPath)) return;
             // The word flies from the event's start position to this form's fly_item_point.
-            GameEntry.Context.GetContext<SceneContext>().SceneEffectMgr.Add(e.WordPath,e.StartPos,Quaternion.identity,fly_item_point.transform.position,e.scale,e.c);
+            GameEntry.Context.GetContext<SceneContext>().SceneEffectMgr.Add(e.WordPath,e.StartPos,Quaternion.identity,fly_item_point.transform.position,e.scale,e.color);
         }
 
         private void OpenUIPause()
