@@ -44,9 +44,9 @@ public class UI_MapLoading : UIFormBase
 
     protected override void OnOpenForm(object userData)
     {
-        GameEntry.Event.AddListenner((int) EventId.MapLoadingStart, OnMapLoadStart);
-        GameEntry.Event.AddListenner((int) EventId.MapLoadingChanged, OnMapLoading);
-        GameEntry.Event.AddListenner((int) EventID.WordChangeRequest, OnWordChangeMap);
+        GameEntry.Event.AddListenner(EventId.MapLoadingStart, OnMapLoadStart);
+        GameEntry.Event.AddListenner(EventId.MapLoadingChanged, OnMapLoading);
+        GameEntry.Event.AddListenner(EventID.WordChangeRequest, OnWordChangeMap);
 
         // Starts fully transparent; nothing changes until a map change starts the load.
         _group.alpha = 0;
@@ -181,8 +181,8 @@ public class UI_MapLoading : UIFormBase
 
     protected override void OnCloseForm()
     {
-        GameEntry.Event.RemoveListenner((int) EventId.MapLoadingStart, OnMapLoadStart);
-        GameEntry.Event.RemoveListenner((int) EventId.MapLoadingChanged, OnMapLoading);
-        GameEntry.Event.RemoveListenner((int) EventID.WordChangeRequest, OnWordChangeMap);
+        GameEntry.Event.RemoveListenner(EventId.MapLoadingStart, OnMapLoadStart);
+        GameEntry.Event.RemoveListenner(EventId.MapLoadingChanged, OnMapLoading);
+        GameEntry.Event.RemoveListenner(EventID.WordChangeRequest, OnWordChangeMap);
     }
 }
