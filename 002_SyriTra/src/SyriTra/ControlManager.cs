@@ -14,8 +14,7 @@ namespace SyriTra
         /// </summary>
         public T GetControl<T>() where T : ControlBase
         {
-            var opType = typeof(T);
-            return GetControl(opType) as T;
+            return GetControl(typeof(T)) as T;
         }
 
         public ControlBase GetControl(Type type)
